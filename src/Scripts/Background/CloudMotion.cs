@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CloudMotion : MonoBehaviour
+{
+	[SerializeField]
+	private tk2dSprite cloud;
+	
+    void Start()
+    {
+    }
+}
