@@ -1,0 +1,94 @@
+// The host's part of the engine: it starts the game on a scene, runs frames, and gives the player's taps,
+// swipes, typing and tilts; Application.LoadLevel goes on through Scenes.Build.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public static class Game
+{
+	public static readonly string[] Levels = new[] { "Title", "Op", "StageSelect" }
+		.Concat(Enumerable.Range(1, 30).Select(i => "st" + i)).Concat(new[] { "ED", "BadEnd", "TrueEnd", "AnotherEnd" }).ToArray();
+
+	/// <summary>A fresh start of the app on the named scene (PlayerPrefs kept only when asked), then 2 s of frames.</summary>
+	public static void Start(string scene, Action<string> log = null, bool keepPrefs = false)
+	{
+		Engine.Reset(!keepPrefs);
+		Engine.Levels = Levels;
+		Engine.SceneBuilder = Scenes.Build;
+		if (log != null) Engine.Logged += log;
+		Application.persistentDataPath = System.IO.Directory.CreateTempSubdirectory("momotaro").FullName;
+		Engine.Load(scene);
+		Wait(2f);
+	}
+
+	public static void Wait(float seconds) { Engine.Wait(seconds); }
+
+	/// <summary>The named object, active or not; a name that no object has gets a placeholder with a collider.</summary>
+	public static GameObject Find(string name)
+	{
+		return Engine.Objects.Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault()
+			?? Layout.Add<BoxCollider>(name).gameObject;
+	}
+
+	public static T Get<T>(string name) where T : class { return Find(name).GetComponent<T>(); }
+
+	/// <summary>A tap: the finger goes down on the object for a frame, then up; NGUI sends OnClick to its buttons.</summary>
+	public static void Tap(string name)
+	{
+		var g = Find(name);
+		Input.Press(g, new Vector2(Screen.width / 2, Screen.height / 2));
+		Engine.Step();
+		Input.Lift();
+		if (g.activeInHierarchy && g.GetComponent<UIButton>() != null) g.SendMessage("OnClick");
+		Engine.Step();
+	}
+
+	/// <summary>A swipe on the object: down, moved by dx pixels, up.</summary>
+	public static void Swipe(string name, float dx)
+	{
+		var start = new Vector2(Screen.width / 2, Screen.height / 2);
+		Input.Press(Find(name), start);
+		Engine.Step();
+		Input.Move(start + new Vector2(dx, 0));
+		Engine.Step();
+		Input.Lift();
+		Engine.Step();
+	}
+
+	/// <summary>The player types into the scene's text input and presses Enter.</summary>
+	public static void Type(string text)
+	{
+		var input = Singleton<UIManager>.Instance.playerInput;
+		input.value = text;
+		input.Submit();
+		Engine.Step();
+	}
+
+	/// <summary>The device is tilted: the accelerometer reads (x, y) for a frame.</summary>
+	public static void Tilt(float x, float y = 0f)
+	{
+		Input.acceleration = new Vector3(x, y, 0);
+		Engine.Step();
+	}
+
+	/// <summary>An event of the art (an animation clip's event), sent as the engine would at that frame.</summary>
+	public static void Event(string obj, string method)
+	{
+		Find(obj).SendMessage(method);
+		Engine.Step();
+	}
+
+	/// <summary>What the player sees: the scene, the conversation, the item box.</summary>
+	public static List<string> Screen_()
+	{
+		var lines = new List<string> { "scene: " + Application.loadedLevelName };
+		var serif = UnityEngine.Object.FindObjectOfType(typeof(SerifManager)) as SerifManager;
+		if (serif != null && serif.words.activeSelf)
+			lines.Add("words: [" + serif.character.spriteName + "] " + serif.wordsText.text.Replace("\n", " "));
+		var items = UnityEngine.Object.FindObjectOfType(typeof(ItemManager)) as ItemManager;
+		if (items != null && items.SpriteName != null)
+			lines.Add("items: " + string.Join(", ", items.SpriteName.Select((s, i) => (items.ItemPush[i] ? "*" : "") + (s == "" ? "-" : s))));
+		return lines;
+	}
+}

@@ -1,0 +1,51 @@
+// The start: `dotnet run --project example -- [scene]` builds the scene (default Title) and plays it from
+// commands on standard input: tap NAME, wait SECONDS, type TEXT, swipe NAME DX, tilt X [Y], event OBJECT METHOD,
+// quit. After each command it prints what changed for the player. The game's servers are reached through
+// http_proxy (see the README: stubs/GameServer).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+
+static class Program
+{
+	static void Main(string[] args)
+	{
+		var log = new List<string>();
+		Game.Start(args.Length > 0 ? args[0] : "Title", line => { if (line.StartsWith("Error") || line.StartsWith("Exception") || line.StartsWith("OpenURL") || line.StartsWith("Share")) log.Add(line); });
+		var shown = new List<string>();
+		Show(shown, log);
+		for (string line; (line = Console.ReadLine()) != null;)
+		{
+			var w = line.Trim().Split(' ', 2);
+			var arg = w.Length > 1 ? w[1] : "";
+			float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+			try
+			{
+				switch (w[0])
+				{
+					case "tap": Game.Tap(arg); break;
+					case "wait": Game.Wait(F(arg)); break;
+					case "type": Game.Type(arg); break;
+					case "swipe": var s = arg.Split(' '); Game.Swipe(s[0], F(s[1])); break;
+					case "tilt": var t = arg.Split(' '); Game.Tilt(F(t[0]), t.Length > 1 ? F(t[1]) : 0f); break;
+					case "event": var e = arg.Split(' '); Game.Event(e[0], e[1]); break;
+					case "quit": return;
+					case "": continue;
+					default: Console.WriteLine("? tap NAME | wait SECONDS | type TEXT | swipe NAME DX | tilt X [Y] | event OBJECT METHOD | quit"); continue;
+				}
+			}
+			catch (Exception ex) { Console.WriteLine("! " + ex.Message); }
+			Show(shown, log);
+		}
+	}
+
+	static void Show(List<string> shown, List<string> log)
+	{
+		var now = Game.Screen_();
+		foreach (var l in now.Where(l => !shown.Contains(l))) Console.WriteLine(l);
+		foreach (var l in log) Console.WriteLine(l);
+		shown.Clear(); shown.AddRange(now); log.Clear();
+	}
+}
