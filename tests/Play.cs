@@ -12,11 +12,15 @@ public static class Play
 	static readonly object gate = new object();
 	static Microsoft.AspNetCore.Builder.WebApplication server;
 
+	/// <summary>Every line the game logged since the last start.</summary>
+	public static readonly List<string> Log = new List<string>();
+
 	/// <summary>Starts the game on the scene (fresh PlayerPrefs unless the test set them), with the server up.</summary>
 	public static void Start(string scene, bool keepPrefs = false)
 	{
 		Server();
-		Game.Start(scene, null, keepPrefs);
+		Log.Clear();
+		Game.Start(scene, Log.Add, keepPrefs);
 	}
 
 	public static string Server()

@@ -146,10 +146,9 @@ namespace UnityEngine
 		public void AddField(string name, int value) { AddField(name, value.ToString()); }
 	}
 
-	/// <summary>A real GET or POST through HttpClient (which honours http_proxy); done when constructed.</summary>
+	/// <summary>A real GET or POST through HttpClient (which honours http_proxy, or HttpClient.DefaultProxy); done when constructed.</summary>
 	public sealed class WWW : IDisposable
 	{
-		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		public string text { get; private set; } = "";
 		public string error { get; private set; }
 		public bool isDone { get; private set; }
@@ -159,6 +158,7 @@ namespace UnityEngine
 		{
 			try
 			{
+				using var client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 				var response = form == null ? client.GetAsync(url).Result
 					: client.PostAsync(url, new FormUrlEncodedContent(form.fields)).Result;
 				text = response.Content.ReadAsStringAsync().Result;

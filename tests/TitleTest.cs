@@ -1,0 +1,53 @@
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+
+public class TitleTest
+{
+	[Fact]
+	public void TheTitleBootsFromTheServedSettings()
+	{
+		Play.Start("Title");
+		Assert.Empty(Engine.Errors);
+		Assert.Equal("102", PlayerPrefs.GetString("version"));
+		Assert.Equal("adon", PlayerPrefs.GetString("adEnable"));
+		Assert.True(PlayerPrefs.HasKey("lineurl") && PlayerPrefs.HasKey("reviewurl") && PlayerPrefs.HasKey("jointwaittime") && PlayerPrefs.HasKey("ToolPos"));
+		Assert.True(PlayerPrefs.HasKey("myHash") && PlayerPrefs.HasKey("MyScore") && PlayerPrefs.HasKey("os"));
+		Assert.True(Play.Posted("app/clear_update.php", "myHash=" + PlayerPrefs.GetInt("myHash")));
+		for (int i = 0; i < 3; i++) Assert.True(File.Exists(Application.persistentDataPath + "/SSName" + i + ".png"));
+		Assert.Contains("Music タイトル・オープニング", Play.Log);
+	}
+
+	[Fact]
+	public void WithTheServerDownTheTitleStillComesUp()
+	{
+		Play.Server();
+		var listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		var closed = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		var proxy = HttpClient.DefaultProxy;
+		HttpClient.DefaultProxy = new WebProxy(closed);
+		try
+		{
+			Game.Start("Title");
+		}
+		finally { HttpClient.DefaultProxy = proxy; }
+		Assert.Contains(Engine.Errors, e => e.Contains("LoadingXml") || e.Contains("HttpRequestException"));
+		Assert.Equal("102", PlayerPrefs.GetString("version"));
+		Assert.False(PlayerPrefs.HasKey("adEnable"));
+		Assert.True(PlayerPrefs.HasKey("myHash"));
+	}
+
+	[Fact]
+	public void StartTakesThePlayerToTheOpening()
+	{
+		Play.Start("Title");
+		Game.Tap("BtnStart");
+		Game.Wait(1.5f);
+		Assert.Equal("Op", Application.loadedLevelName);
+	}
+}
