@@ -1,0 +1,21 @@
+using UnityEngine;
+using Xunit;
+
+public class St12Test
+{
+	[Fact]
+	public void CuttingTheMemoWithMomosScissorsGivesTheAnswerThatOpensTheCheese()
+	{
+		Play.Start("st12");
+		Game.Tap("Character_momo");
+		for (int i = 0; i < 5; i++) Game.Tap("WordsAdbance");
+		Play.Taps("WordsClose", "ZoomMemo", "Itemsmemo");
+		Play.Taps("UseItem2", "UseItem2", "UseItem1");   // メモを開いて、はさみを選ぶ
+		Game.Swipe("Itemsmemo", 200);
+		Assert.Contains("st12_memo_2", Singleton<ItemManager>.Instance.SpriteName);
+		Play.Taps("BtnClose2", "Gimmic_UpTenkey");
+		Game.Type("チーズ");
+		Play.Taps("TenkeyOkBtn", "BtnClose", "ZoomCheese", "ItemsCheese");
+		Play.AssertCleared(12);
+	}
+}
