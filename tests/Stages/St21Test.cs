@@ -1,0 +1,16 @@
+using Xunit;
+
+public class St21Test
+{
+	[Fact]
+	public void CuttingTheFlakesInOrderFellsTheTreeAndTheHandleClears()
+	{
+		Play.Start("st21");
+		Play.Taps("ZoomAxe", "ItemAxe", "Gimmic_UpTree", "WordsClose", "UseItem1");
+		foreach (var n in new[] { 2, 0, 3, 1, 2 }) { Game.Tap("TreeFlake" + n); Game.Wait(0.3f); }
+		Game.Tap("BtnClose");
+		Game.Event("AnimeTree0", "EndAnime");
+		Play.Taps("ZoomHandle", "ItemHandle");
+		Play.AssertCleared(21);
+	}
+}
