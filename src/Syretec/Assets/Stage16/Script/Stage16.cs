@@ -223,7 +223,6 @@ public class Stage16 : GameManager {
 
 		if(_hit.name=="BtnTwitterClose")
 		{
-			ConverSation();
 			return;
 		}
 		//ズーム中のオブジェクト落ち葉

@@ -1,0 +1,18 @@
+using Xunit;
+
+public class St16Test
+{
+	[Fact]
+	public void AfterTheTalkTheColouredBoxGivesTheRopeThatClears()
+	{
+		Play.Start("st16");
+		Game.Tap("BtnTwitterClose");
+		Assert.Equal("いたいた！\n桃子と浦子ー！", Singleton<SerifManager>.Instance.wordsText.text);
+		for (int i = 1; i <= 19; i++) { Game.Tap("WordsAdbance"); if (i == 1 || i == 16) Game.Wait(2.5f); }
+		Assert.Contains("使えそうな物を探しましょう", Singleton<SerifManager>.Instance.wordsText.text);
+		Play.Taps("WordsClose", "Gimmic_UpBoxTenkey", "BoxButton0", "BoxButton0");
+		for (int i = 0; i < 5; i++) Game.Tap("BoxButton2");
+		Play.Taps("BoxTenkeyOkBtn", "BoxTop", "ZoomRope", "ItemRope");
+		Play.AssertCleared(16);
+	}
+}
