@@ -71,8 +71,6 @@ public class UITest
 			Application.openedURLs.Last());
 		Assert.Equal("true", PlayerPrefs.GetString("DoLine"));
 
-		// 画像シェアのボタン(NGUI)は Social.ShareInTexture を呼ぶ
-		Game.Find("BtnImageTweet").AddComponent<UIButton>().onClick = UI.Social.ShareInTexture;
 		SocialConnector.shared.Clear();
 		Play.Taps("BtnImageTweet");
 		Game.Wait(0.5f);
@@ -86,10 +84,7 @@ public class UITest
 	[Fact]
 	public void TheSharePanelOpensAtTheStartOfStage7AndCloses()
 	{
-		// 7面のデータの代わりに1面を7面として AnnounceTwitter を呼ぶ
-		Play.Start("st1");
-		Layout.Set(Game.Find("GameManager").GetComponent<GameManager>(), "nowStage", 7);
-		Game.Event("GameManager", "AnnounceTwitter");
+		Play.Start("st7");
 		Assert.True(UI.twitterUI.activeSelf);
 		Assert.Equal("SSName1.png", UI.Social.p_path);
 		Assert.Equal("share_chara_ura", Game.Get<tk2dSprite>("twitterChara").GetCurrentSpriteDef().name);

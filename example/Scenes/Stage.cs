@@ -91,6 +91,7 @@ public static partial class Scenes
 		ui.playerInput.InVailCollider();
 		ui.twitterUI = Obj("TwitterUI", null, false);
 		foreach (var name in new[] { "BtnTwitter", "BtnLine", "BtnTwitterClose" }) Sprite(name, null, ui.twitterUI);
+		Sprite("BtnImageTweet", null, ui.twitterUI).gameObject.AddComponent<UIButton>().onClick = ui.Social.ShareInTexture;
 		ui.hintAskUI = Sprite("HintAskUI", null, null, false);
 		ui.hintAsk = new[] { Sprite("HintAsk0", null, ui.hintAskUI.gameObject), Sprite("HintAsk1", null, ui.hintAskUI.gameObject), Sprite("HintAsk2", null, ui.hintAskUI.gameObject) };
 		Sprite("BtnLookAtAnswer", null, ui.hintAsk[0].gameObject); Sprite("CloseHintAskUI", null, ui.hintAsk[0].gameObject);

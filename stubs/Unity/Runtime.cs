@@ -90,7 +90,7 @@ namespace UnityEngine
 		{
 			if (!touching || !target || !target.activeInHierarchy) return null;
 			var c = target.GetComponent<T>();
-			return c != null && (!(c is Behaviour b) || b.enabled) && !(c is Collider2D c2 && !c2.enabled) ? target : null;
+			return (c is Collider c3 ? c3.enabled : c is Behaviour b && b.enabled) ? target : null;
 		}
 	}
 

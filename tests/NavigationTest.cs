@@ -1,0 +1,72 @@
+using UnityEngine;
+using Xunit;
+
+// Issue 3: taps reach the managers through PlayerAction, and BtnManager moves between rooms and views.
+public class NavigationTest
+{
+	static BtnManager Start()
+	{
+		Play.Start("st2");
+		Game.Tap("WordsClose");
+		return Singleton<BtnManager>.Instance;
+	}
+
+	[Fact]
+	public void ArrowsChangeTheRoom()
+	{
+		var btn = Start();
+		Game.Tap("RightArrow");
+		Assert.Equal(1, btn.stateNo);
+		Assert.True(btn.stageState[1].activeSelf && !btn.stageState[0].activeSelf);
+		Game.Tap("LeftArrow");
+		Game.Tap("LeftArrow");
+		Assert.Equal(btn.stageState.Length - 1, btn.stateNo);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void AGimmickViewOpensFromItsTapAndCloses()
+	{
+		var btn = Start();
+		Game.Tap("Gimmic_UpInduction");
+		Assert.True(btn.gimmicUpFlg && Game.Find("UpInduction").activeSelf && btn.btn[2].activeSelf && !btn.btn[0].activeSelf);
+		Game.Tap("BtnClose");
+		Assert.False(btn.gimmicUpFlg || Game.Find("UpInduction").activeSelf);
+		Assert.True(btn.btn[0].activeSelf && btn.btn[1].activeSelf);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void AnItemIsPickedUpSelectedOpenedWithItsDescriptionAndClosed()
+	{
+		var btn = Start();
+		var items = Singleton<ItemManager>.Instance;
+		var serif = Singleton<SerifManager>.Instance;
+		Play.Taps("ZoomScoop", "Itemscoop");
+		Assert.Equal("scoop", items.SpriteName[0]);
+		Assert.False(btn.gimmicItemUpFlg);
+		Game.Tap("UseItem1");
+		Assert.Equal("scoop", items.GetUsingItemName());
+		serif.SetText("");
+		Game.Tap("UseItem1");
+		Assert.True(btn.gimmicItemUpFlg && btn.gimmicItemUpName == "scoop" && btn.btn[4].activeSelf);
+		Assert.NotEqual("", serif.wordsText.text);
+		Game.Tap("BtnClose2");
+		Assert.False(btn.gimmicItemUpFlg || btn.btn[4].activeSelf);
+		Assert.Equal("", items.GetUsingItemName());
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void TapsUnderTheDefenceDoNothing()
+	{
+		var btn = Start();
+		btn.EnableDefence();
+		Play.Taps("RightArrow", "Gimmic_UpInduction");
+		Assert.Equal(0, btn.stateNo);
+		Assert.False(btn.gimmicUpFlg);
+		btn.DisableDefece();
+		Game.Tap("RightArrow");
+		Assert.Equal(1, btn.stateNo);
+	}
+}
