@@ -162,6 +162,14 @@ public class SerifDictionary : Singleton<SerifDictionary>
         {
             St30Serif();
         }
+        else if (Application.loadedLevelName == "BadEnd")
+        {
+            BadEndSerif();
+        }
+        else if (Application.loadedLevelName == "TrueEnd")
+        {
+            TrueEndSerif();
+        }
 
 
     }
@@ -538,5 +546,24 @@ public class SerifDictionary : Singleton<SerifDictionary>
         serifManager.Serif["桃アップ"] = "大きな桃だわ。";
         serifManager.Serif["トランプアップ"] = "トランプね。\n浦ちゃん１人でトランプ\nしてたのかしら…？";
         serifManager.Serif["桃缶詰アップ"] = "桃の缶詰だわ！おいしそうね。";
+    }
+    private void BadEndSerif()
+    {
+        serifManager.Serif["BadEnd0"] = "みんな、どこに行ったの…？";
+        serifManager.Serif["BadEnd1"] = "なんだか嫌な予感がするわ…。";
+        serifManager.Serif["BadEnd2"] = "…！！\n暗闇で何かが光ってる！";
+        serifManager.Serif["BadEnd3"] = "鬼の目だわ…！\nこらしめたはずなのに…。";
+        serifManager.Serif["BadEnd4"] = "い、いやーーー！！";
+        serifManager.Serif["BadEnd5"] = "…………。";
+        serifManager.Serif["BadEnd6"] = "こうして桃子は\n鬼ヶ島から帰れなくなりました…。";
+    }
+    private void TrueEndSerif()
+    {
+        serifManager.Serif["TrueEnd0"] = "みんなのおかげで\n食べ物がたくさん集まったわ！";
+        serifManager.Serif["TrueEnd1"] = "桃ちゃん、ごちそうだね！\nいっぱい食べよー！";
+        serifManager.Serif["TrueEnd2"] = "動物たちも戻ってきたし\nみんなで一緒に帰れるわね。";
+        serifManager.Serif["TrueEnd3"] = "鬼ヶ島も悪くなかったわ。";
+        serifManager.Serif["TrueEnd4"] = "「いただきまーす！」";
+        serifManager.Serif["TrueEnd5"] = "こうして三人は\n仲良く鬼ヶ島から帰りましたとさ。";
     }
 }

@@ -1,0 +1,216 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class ScreensTest
+{
+	[Fact]
+	public void TitleStartGoesToTheOpeningAndSelectToTheStageSelect()
+	{
+		Play.Start("Title");
+		Assert.True(Game.Find("BtnTwitter").collider.enabled);
+		Assert.True(Game.Find("BtnLine").collider.enabled);
+		Game.Tap("BtnStart");
+		Game.Wait(1f);
+		Assert.Equal("Op", Application.loadedLevelName);
+
+		Play.Start("Title");
+		Game.Tap("BtnSelect");
+		Game.Wait(1f);
+		Assert.Equal("StageSelect", Application.loadedLevelName);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void OpeningTapsThroughTheTextsToStage1()
+	{
+		Play.Start("Op");
+		Game.Wait(0.2f);
+		var text = Game.Get<tk2dSprite>("TextImage");
+		for (int i = 2; i <= 4; i++)
+		{
+			Assert.True(Game.Find("AdbanceBtn").collider.enabled);
+			Game.Tap("AdbanceBtn");
+			Assert.Equal("op_font_" + i, text.GetCurrentSpriteDef().name);
+			Game.Wait(1.1f);
+		}
+		Assert.Equal("op_pic_2", Game.Get<tk2dSprite>("Picture").GetCurrentSpriteDef().name);
+		Game.Tap("AdbanceBtn");
+		Game.Wait(1.6f);
+		Assert.Equal("st1", Application.loadedLevelName);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void StageSelectShowsTheStarOpensTheNextStageAndLoadsATappedOne()
+	{
+		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetString("ClearStage1", "Clear");
+		Play.Start("StageSelect", true);
+		Assert.True(Game.Find("ClearStar1").renderer.enabled);
+		Assert.False(Game.Find("ClearStar2").renderer.enabled);
+		Assert.True(Game.Find("st2").collider2D.enabled);
+		Assert.False(Game.Find("st3").collider2D.enabled);
+		Game.Tap("st1");
+		Game.Wait(1f);
+		Assert.Equal("st1", Application.loadedLevelName);
+		Assert.Empty(Engine.Errors);
+	}
+
+	static void ClearStage1()
+	{
+		Play.Start("st1");
+		for (int i = 0; i < 3; i++) { Game.Tap("BgLeavesShake1"); Game.Wait(1.2f); }
+		Game.Tap("ItemApple");
+		Play.AssertCleared(1);
+	}
+
+	[Theory]
+	[InlineData("btn_retry", "st1")]
+	[InlineData("btn_home", "Title")]
+	[InlineData("btn_select", "StageSelect")]
+	public void JointPanelButtonGoesOn(string button, string scene)
+	{
+		ClearStage1();
+		Game.Tap(button);
+		Game.Wait(1f);
+		Assert.Equal(scene, Application.loadedLevelName);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void JointPanelNextLoadsTheNextStage()
+	{
+		ClearStage1();
+		// st2's layout may not be in this build; the load is asked all the same
+		Record.Exception(() => Game.Tap("btn_next"));
+		Assert.Equal("st2", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void JointPanelClearBtnSavesAndTheBigBannerCloses()
+	{
+		ClearStage1();
+		Game.Tap("CloseBigBannerBtn");
+		Assert.False(Singleton<UIManager>.Instance.CloseBigBannerBtn.activeSelf);
+		int posts = GameServer.PostsSnapshot().Count(l => l.Contains("clearstage=1"));
+		Game.Tap("ClearBtn");
+		Game.Wait(1f);
+		Assert.False(Game.Find("ClearBtn").activeSelf);
+		Assert.False(Game.Find("ClearBtnText").activeSelf);
+		Assert.Equal(posts + 1, GameServer.PostsSnapshot().Count(l => l.Contains("clearstage=1")));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void EndingShowsThirteenLinesThenTheAllClear()
+	{
+		Play.Start("ED");
+		Game.Wait(0.2f);
+		var text = Game.Get<tk2dSprite>("EdText");
+		var fukidashi = Game.Get<tk2dSprite>("Fukidashi");
+		var chara = new[] { "momo", "ura", "kin", "momo", "ura", "kin", "ura", "kin", "momo", "kin", "ura", "momo", "momo" };
+		for (int i = 0; i < 13; i++)
+		{
+			Assert.True(Game.Find("AdbanceBtn").collider.enabled);
+			Game.Tap("AdbanceBtn");
+			Assert.Equal("ed_com_" + chara[i] + "_" + (i + 1), text.GetCurrentSpriteDef().name);
+			Assert.Equal("ed_com_base_" + chara[i], fukidashi.GetCurrentSpriteDef().name);
+			Game.Wait(1.3f);
+		}
+		Game.Tap("AdbanceBtn");
+		Game.Wait(3.5f);
+		Assert.Equal("ed_font_2", Game.Get<tk2dSprite>("ClearText1").GetCurrentSpriteDef().name);
+		foreach (var name in new[] { "BtnTwitter", "BtnLine", "BtnHome", "BtnSelect" })
+		{
+			Assert.True(Game.Find(name).collider.enabled);
+			Assert.Equal(1f, Game.Get<tk2dSprite>(name).color.a);
+		}
+		Game.Tap("BtnHome");
+		Game.Wait(1f);
+		Assert.Equal("Title", Application.loadedLevelName);
+		Assert.Empty(Engine.Errors);
+	}
+
+	/// <summary>Taps the text after each line has been typed out, checking each line in turn.</summary>
+	static void ReadLines(string prefix, int count, UILabel text, SerifManager serif)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			Assert.Equal(serif.Serif[prefix + i], text.text);
+			Game.Wait(2f);
+			Assert.True(Game.Find("OverAllTextBtn").collider2D.enabled);
+			Game.Tap("OverAllTextBtn");
+		}
+	}
+
+	[Fact]
+	public void BadEndReadsItsLinesThenShowsTheButtons()
+	{
+		Play.Start("BadEnd");
+		Game.Wait(3f);
+		var serif = Game.Get<SerifManager>("SerifManager");
+		ReadLines("BadEnd", 7, Game.Get<UILabel>("Text"), serif);
+		Game.Wait(5.5f);
+		Assert.Equal(1f, Game.Get<UISprite>("BadEndLogo").color.a);
+		Assert.True(Game.Find("BtnTweet").collider2D.enabled);
+		Game.Tap("BtnTweet");
+		Game.Tap("BtnLineShare");
+		Game.Wait(1f);
+		Assert.Contains(Application.openedURLs, u => u.StartsWith("https://twitter.com/intent/tweet"));
+		Assert.Contains(Application.openedURLs, u => u.StartsWith("http://line.me/R/msg/text/"));
+		Game.Tap("BtnGoToTitle");
+		Game.Wait(1.2f);
+		Assert.Equal("Title", Application.loadedLevelName);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void TrueEndReadsItsLinesThenShowsTheStaffAndTheButtons()
+	{
+		Play.Start("TrueEnd");
+		var serif = Game.Get<SerifManager>("SerifManager");
+		ReadLines("TrueEnd", 6, Game.Get<UILabel>("Text"), serif);
+		Game.Wait(10f);
+		Assert.Equal(1f, Game.Get<UISprite>("Staff").color.a);
+		Assert.Equal(1f, Game.Get<UISprite>("ThanksText").color.a);
+		Assert.True(Game.Find("BtnReviewStore").collider2D.enabled);
+		Game.Tap("BtnTweet");
+		Game.Tap("BtnLineShare");
+		Game.Tap("BtnReportMail");
+		Game.Tap("BtnReviewStore");
+		Game.Wait(1f);
+		Assert.Contains(Application.openedURLs, u => u.StartsWith("https://twitter.com/intent/tweet"));
+		Assert.Contains(Application.openedURLs, u => u.StartsWith("http://line.me/R/msg/text/"));
+		Assert.Contains(Application.openedURLs, u => u.StartsWith("mailto:"));
+		Assert.Equal("Fin", PlayerPrefs.GetString("ReviewFin"));
+		Game.Tap("BtnGoToTitle");
+		Game.Wait(1.2f);
+		Assert.Equal("Title", Application.loadedLevelName);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void AnotherEndTellsItsThreeLinesThenHomeGoesToTheTitle()
+	{
+		Play.Start("AnotherEnd");
+		var log = new System.Collections.Generic.List<string>();
+		Engine.Logged += log.Add;
+		var text = Game.Get<UILabel>("WordsText");
+		Game.Wait(4f);
+		Assert.StartsWith("人々に", text.text);
+		Game.Wait(3.5f);
+		Assert.StartsWith("アリスの", text.text);
+		Game.Wait(3.5f);
+		Assert.StartsWith("そしてアリスも", text.text);
+		Game.Wait(2.5f);
+		Assert.True(Game.Find("BtnHome").collider.enabled);
+		Game.Tap("BtnHome");
+		Assert.Contains(log, l => l.Contains("Sound Btn"));
+		Game.Wait(1.2f);
+		Assert.True(Game.Get<UILabel>("AnnouncementText").enabled);
+		Game.Wait(2.2f);
+		Assert.Equal("Title", Application.loadedLevelName);
+		Assert.Empty(Engine.Errors);
+	}
+}
