@@ -40,8 +40,14 @@ public static class Game
 		Input.Press(g, new Vector2(Screen.width / 2, Screen.height / 2));
 		Engine.Step();
 		Input.Lift();
-		if (g.activeInHierarchy && g.GetComponent<UIButton>() != null) g.SendMessage("OnClick");
+		if (Hit(g) && g.GetComponent<UIButton>() != null) g.SendMessage("OnClick");
 		Engine.Step();
+	}
+
+	/// <summary>Whether NGUI's ray would hit the object: active, with an enabled collider.</summary>
+	static bool Hit(GameObject g)
+	{
+		return g.activeInHierarchy && (g.collider != null && g.collider.enabled || g.collider2D != null && g.collider2D.enabled);
 	}
 
 	/// <summary>A swipe on the object: down, moved by dx pixels, up.</summary>

@@ -95,7 +95,7 @@ public static class Layout
 				{
 					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 					var v = f.GetValue(c);
-					if (Placeholder(f.FieldType, f.Name) is object p && (v == null || (v is UnityEngine.Object o && !o))) f.SetValue(c, p);
+					if ((v == null || (v is UnityEngine.Object o && !o)) && Placeholder(f.FieldType, f.Name) is object p) f.SetValue(c, p);
 					else if (v is Array a && f.FieldType.GetElementType() is Type e)
 						for (int i = 0; i < a.Length; i++)
 							if (a.GetValue(i) == null && Placeholder(e, f.Name + i) is object q) a.SetValue(q, i);

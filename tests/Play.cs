@@ -47,6 +47,16 @@ public static class Play
 		return GameServer.PostsSnapshot().Any(l => parts.All(l.Contains));
 	}
 
+	/// <summary>Stage 1 played to its clear: the opening read, the tree shaken three times, the apple taken.</summary>
+	public static void ClearStage1(bool keepPrefs = false)
+	{
+		Start("st1", keepPrefs);
+		Taps("WordsAdbance", "WordsAdbance", "WordsClose");
+		for (int i = 0; i < 3; i++) { Game.Tap("BgLeavesShake1"); Game.Wait(1.2f); }
+		Game.Tap("ItemApple");
+		AssertCleared(1);
+	}
+
 	/// <summary>The stage's clear, as the player gets it: saved, posted, and the joint panel with its big banner.</summary>
 	public static void AssertCleared(int stage)
 	{

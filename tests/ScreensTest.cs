@@ -57,21 +57,14 @@ public class ScreensTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	static void ClearStage1()
-	{
-		Play.Start("st1");
-		for (int i = 0; i < 3; i++) { Game.Tap("BgLeavesShake1"); Game.Wait(1.2f); }
-		Game.Tap("ItemApple");
-		Play.AssertCleared(1);
-	}
-
 	[Theory]
+	[InlineData("btn_next", "st2")]
 	[InlineData("btn_retry", "st1")]
 	[InlineData("btn_home", "Title")]
 	[InlineData("btn_select", "StageSelect")]
 	public void JointPanelButtonGoesOn(string button, string scene)
 	{
-		ClearStage1();
+		Play.ClearStage1();
 		Game.Tap(button);
 		Game.Wait(1f);
 		Assert.Equal(scene, Application.loadedLevelName);
@@ -79,18 +72,9 @@ public class ScreensTest
 	}
 
 	[Fact]
-	public void JointPanelNextLoadsTheNextStage()
-	{
-		ClearStage1();
-		// st2's layout may not be in this build; the load is asked all the same
-		Record.Exception(() => Game.Tap("btn_next"));
-		Assert.Equal("st2", Application.loadedLevelName);
-	}
-
-	[Fact]
 	public void JointPanelClearBtnSavesAndTheBigBannerCloses()
 	{
-		ClearStage1();
+		Play.ClearStage1();
 		Game.Tap("CloseBigBannerBtn");
 		Assert.False(Singleton<UIManager>.Instance.CloseBigBannerBtn.activeSelf);
 		int posts = GameServer.PostsSnapshot().Count(l => l.Contains("clearstage=1"));

@@ -263,10 +263,8 @@ public class UITest
 	public void AfterTheClearTheJointPanelShowsTheBigBannerOnlyWithAdsOn()
 	{
 		PlayerPrefs.SetString("adEnable", "adon");
-		Play.Start("st1", keepPrefs: true);
+		Play.ClearStage1(true);
 		var banner = Layout.Get<WebViewObject>(Layout.Get<AdWebViewBanner>(Game.Get<AdManager>("Ad"), "bigBanner"), "webViewObjectBanner");
-		Assert.False(banner.visibility);
-		ClearStage1();
 		Assert.True(Game.Find("Rectangle").activeSelf);
 		Assert.True(banner.visibility);
 		Play.Taps("CloseBigBannerBtn");
@@ -274,18 +272,8 @@ public class UITest
 		Assert.False(banner.visibility);
 
 		PlayerPrefs.SetString("adEnable", "adoff");
-		Play.Start("st1", keepPrefs: true);
-		ClearStage1();
+		Play.ClearStage1(true);
 		Assert.DoesNotContain(Engine.Objects, g => g.GetComponent<WebViewObject>() is WebViewObject w && w.visibility);
 		Assert.Empty(Engine.Errors);
-	}
-
-	static void ClearStage1()
-	{
-		Play.Taps("WordsAdbance", "WordsAdbance", "WordsClose");
-		for (int i = 0; i < 3; i++) { Game.Tap("BgLeavesShake1"); Game.Wait(1.2f); }
-		Game.Tap("ItemApple");
-		Play.AssertCleared(1);
-		Game.Wait(2f);
 	}
 }

@@ -131,6 +131,7 @@ namespace UnityEngine
 
 		internal static void Call(Component target, MethodInfo m, object value)
 		{
+			if (m == null) { Debug.LogError("Trying to call a method that " + target.GetType().Name + " does not have"); return; }
 			try
 			{
 				var ps = m.GetParameters();
