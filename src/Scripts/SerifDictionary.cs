@@ -513,6 +513,7 @@ public class SerifDictionary : Singleton<SerifDictionary>
         serifManager.Serif["畑アップ"] = "何かの芽が出ているわね。";
         serifManager.Serif["柿の木"] = "大きな木になったわ！";
         serifManager.Serif["柿アップ"] = "おいしそうな柿だわ。";
+        serifManager.Serif["ジョウロアップ"] = "ジョウロを見つけたわ。";
     }
     private void St28Serif()
     {

@@ -1,0 +1,31 @@
+using UnityEngine;
+using static Layout;
+
+public static partial class Scenes
+{
+	// st26: きんの薪割りを見てから、テンキーで切り株のドアを開けてにんじんをもらう
+	static void St26(Stage26 gm)
+	{
+		Items("st26_carrots");
+		Sprite("Character_kin");
+		var stamp = View("UpStamp");
+		View("UpTenkey");
+		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
+		Tenkey(gm, 2, 6, 1);
+		var bgWood = Sprites("BgFireWood", 2);
+		var zoomWood = Sprites("ZoomFireWood", 2, stamp);
+		var slits = Sprites("BgCutSlit", 2);
+		bgWood[1].Hide(); zoomWood[1].Hide(); foreach (var s in slits) s.Hide();
+		Set(gm, "bgFireWood", bgWood);
+		Set(gm, "zoomFireWood", zoomWood);
+		Set(gm, "bgCutSlit", slits);
+		var bgCarrot = Sprite("BgCarrot", "st26_carrots");
+		var zoomCarrot = Sprite("ZoomCarrot", "st26_carrots", stamp);
+		bgCarrot.InVisible(); zoomCarrot.InVisible(); zoomCarrot.InVailCollider();
+		Set(gm, "bgCarrot", bgCarrot);
+		Set(gm, "zoomCarrot", zoomCarrot);
+		var carrotUp = Obj("st26_carrots", null, false);
+		Sprite("ItemCarrot", null, carrotUp);
+		Set(btnManager, "itemView", new[] { carrotUp });
+	}
+}

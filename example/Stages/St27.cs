@@ -1,0 +1,30 @@
+using UnityEngine;
+using static Layout;
+
+public static partial class Scenes
+{
+	// st27: 箱の文字を入力して粉を手に入れ、畑に撒くと柿の木が育つ(ジョウロはst28のもの)
+	static void St27(Stage27 gm)
+	{
+		Items("st28_watering_2", "st27_powder", "st27_kaki");
+		Set(gm, "answer", new[] { "かき", "カキ" });
+		UIManager.Instance.playerInput.onSubmit = gm.GetInputText;
+		Sprite("Gimmic_UpBoxTenkey");
+		var box = View("UpBoxTenkey");
+		var boxTop = Sprite("BoxTop", null, box);
+		var zoomPowder = Sprite("ZoomPowder", "st27_powder", box);
+		boxTop.InVailCollider(); zoomPowder.InVailCollider();
+		Set(gm, "boxTop", boxTop);
+		Set(gm, "zoomPowder", zoomPowder);
+		Set(gm, "zoomWatering", Sprite("ZoomWatering", "st28_watering_2"));
+		Sprite("Gimmic_UpField");
+		var field = View("UpField");
+		Sprite("Seeding", null, field);
+		var zoomKaki = Sprite("ZoomKaki", "st27_kaki", field);
+		zoomKaki.InVisible(); zoomKaki.InVailCollider();
+		Set(gm, "zoomKaki", zoomKaki);
+		var ups = new[] { Obj("st28_watering_2", null, false), Obj("st27_powder", null, false), Obj("st27_kaki", null, false) };
+		Sprite("ItemWatering", null, ups[0]); Sprite("ItemPowder", null, ups[1]); Sprite("ItemKaki", null, ups[2]);
+		Set(btnManager, "itemView", ups);
+	}
+}

@@ -1,0 +1,18 @@
+using Xunit;
+
+public class St26Test
+{
+	[Fact]
+	public void WatchingKinSplitWoodThenTheTenkeyOpensTheStumpDoorForTheCarrot()
+	{
+		Play.Start("st26");
+		Play.Taps("BtnTwitterClose", "Character_kin");
+		for (int i = 0; i < 10; i++) { Game.Tap("WordsAdbance"); Game.Wait(0.8f); }
+		Play.Taps("WordsClose", "Gimmic_UpTenkey", "TenkeyBtnUp0", "TenkeyBtnUp0");
+		for (int i = 0; i < 4; i++) Game.Tap("TenkeyBtnDown1");
+		Play.Taps("TenkeyBtnUp2", "TenkeyOkBtn");
+		Game.Wait(3f);
+		Play.Taps("WordsClose", "Gimmic_UpStamp", "ZoomCarrot", "ItemCarrot");
+		Play.AssertCleared(26);
+	}
+}

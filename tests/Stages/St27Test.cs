@@ -1,0 +1,17 @@
+using Xunit;
+
+public class St27Test
+{
+	[Fact]
+	public void TheTypedWordOpensTheBoxAndThePowderGrowsTheKakiTree()
+	{
+		Play.Start("st27");
+		Play.Taps("ZoomWatering", "ItemWatering", "Gimmic_UpBoxTenkey");
+		Game.Type("かき");
+		Play.Taps("BoxTop", "ZoomPowder", "ItemPowder", "BtnClose");
+		Play.Taps("Gimmic_UpField", "UseItem2", "Seeding");
+		Game.Wait(1.5f);
+		Play.Taps("ZoomKaki", "ItemKaki");
+		Play.AssertCleared(27);
+	}
+}
