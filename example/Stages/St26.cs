@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using static Layout;
 
@@ -9,9 +10,10 @@ public static partial class Scenes
 		Items("st26_carrots");
 		Sprite("Character_kin");
 		var stamp = View("UpStamp");
-		View("UpTenkey");
+		var tenkey = View("UpTenkey");
 		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
 		Tenkey(gm, 2, 6, 1);
+		foreach (var b in Get<tk2dSprite[]>(gm, "tenkeyUpBtn").Concat(Get<tk2dSprite[]>(gm, "tenkeyDownBtn")).Append(Get<tk2dSprite>(gm, "tenkeyOkBtn"))) b.transform.parent = tenkey.transform;
 		var bgWood = Sprites("BgFireWood", 2);
 		var zoomWood = Sprites("ZoomFireWood", 2, stamp);
 		var slits = Sprites("BgCutSlit", 2);

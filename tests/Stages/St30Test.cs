@@ -1,0 +1,23 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class St30Test
+{
+	[Fact]
+	public void TheTenkeyOpensThePeachAndTheCannedPeachFadesToWhiteIntoTheEnding()
+	{
+		Play.Start("st30");
+		// the load of "ED" is asked for; it is built only where the ED scene has a layout
+		var build = Engine.SceneBuilder;
+		Engine.SceneBuilder = s => { if (typeof(Scenes).GetMethod(s, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public) != null) build(s); };
+		Play.Taps("WordsClose", "Gimmic_UpTenkey", "TenkeyBtnUp0", "TenkeyBtnUp0", "TenkeyBtnUp0", "TenkeyBtnUp0", "TenkeyBtnUp1");
+		for (int i = 0; i < 3; i++) Game.Tap("TenkeyBtnDown2");
+		Play.Taps("TenkeyOkBtn", "BtnClose", "ZoomCanned", "ItemCanned");
+		Game.Wait(4f);
+		Assert.Empty(Engine.Errors);
+		Assert.Equal("Clear", PlayerPrefs.GetString("ClearStage30"));
+		Assert.True(Play.Posted("momo/clear_update.php", "clearstage=30"));
+		Assert.Equal("ED", Application.loadedLevelName);
+	}
+}
