@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -8,9 +7,6 @@ public class St30Test
 	public void TheTenkeyOpensThePeachAndTheCannedPeachFadesToWhiteIntoTheEnding()
 	{
 		Play.Start("st30");
-		// the load of "ED" is asked for; it is built only where the ED scene has a layout
-		var build = Engine.SceneBuilder;
-		Engine.SceneBuilder = s => { if (typeof(Scenes).GetMethod(s, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public) != null) build(s); };
 		Play.Taps("WordsClose", "Gimmic_UpTenkey", "TenkeyBtnUp0", "TenkeyBtnUp0", "TenkeyBtnUp0", "TenkeyBtnUp0", "TenkeyBtnUp1");
 		for (int i = 0; i < 3; i++) Game.Tap("TenkeyBtnDown2");
 		Play.Taps("TenkeyOkBtn", "BtnClose", "ZoomCanned", "ItemCanned");
