@@ -62,10 +62,11 @@ public static class Game
 		Engine.Step();
 	}
 
-	/// <summary>The player types into the scene's text input and presses Enter.</summary>
+	/// <summary>The player types into the scene's text input and presses Enter (only where the input can be touched).</summary>
 	public static void Type(string text)
 	{
 		var input = Singleton<UIManager>.Instance.playerInput;
+		if (!Hit(input.gameObject)) return;
 		input.value = text;
 		input.Submit();
 		Engine.Step();

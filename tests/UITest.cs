@@ -81,13 +81,16 @@ public class UITest
 		Assert.Empty(Engine.Errors);
 	}
 
-	[Fact]
-	public void TheSharePanelOpensAtTheStartOfStage7AndCloses()
+	[Theory]
+	[InlineData(7, "ura", 1)]
+	[InlineData(16, "kin", 2)]
+	[InlineData(26, "momo", 0)]
+	public void TheSharePanelOpensAtTheStartOfStages7_16_26AndCloses(int stage, string chara, int shot)
 	{
-		Play.Start("st7");
+		Play.Start("st" + stage);
 		Assert.True(UI.twitterUI.activeSelf);
-		Assert.Equal("SSName1.png", UI.Social.p_path);
-		Assert.Equal("share_chara_ura", Game.Get<tk2dSprite>("twitterChara").GetCurrentSpriteDef().name);
+		Assert.Equal("SSName" + shot + ".png", UI.Social.p_path);
+		Assert.Equal("share_chara_" + chara, Game.Get<tk2dSprite>("twitterChara").GetCurrentSpriteDef().name);
 		Assert.False(Game.Find("BtnHint").collider.enabled);
 
 		Play.Taps("BtnTwitterClose");

@@ -118,7 +118,7 @@ public class GameManager : MonoBehaviour
                 uiManager.TwitterCardImage("kin");
                 social.p_path = "SSName2.png";
             }
-            else if (nowStage == 25)
+            else if (nowStage == 26)
             {
                 uiManager.SetTwitterSerif(UIManager.FontType.Release, "momo");
                 uiManager.SetTwitterChara("momo");

@@ -138,11 +138,11 @@ public class SerifManager : Singleton<SerifManager>
         string preText = wordsText.text;
         btnManager.EnableDefence();
         SetText("これ以上は持てないわ");
-        if (btnManager.nowStage <= 5)
+        if (btnManager.nowStage <= 6)
         {
             SetCharacter("momo");
         }
-        else if (btnManager.nowStage >= 6 && btnManager.nowStage <= 15)
+        else if (btnManager.nowStage >= 7 && btnManager.nowStage <= 15)
         {
             SetUra();
         }
