@@ -51,9 +51,9 @@ public class ScreensTest
 		Assert.False(Game.Find("ClearStar2").renderer.enabled);
 		Assert.True(Game.Find("st2").collider2D.enabled);
 		Assert.False(Game.Find("st3").collider2D.enabled);
-		Game.Tap("st1");
+		Game.Tap("st2");
 		Game.Wait(1f);
-		Assert.Equal("st1", Application.loadedLevelName);
+		Assert.Equal("st2", Application.loadedLevelName);
 		Assert.Empty(Engine.Errors);
 	}
 

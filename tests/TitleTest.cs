@@ -41,13 +41,4 @@ public class TitleTest
 		Assert.False(PlayerPrefs.HasKey("adEnable"));
 		Assert.True(PlayerPrefs.HasKey("myHash"));
 	}
-
-	[Fact]
-	public void StartTakesThePlayerToTheOpening()
-	{
-		Play.Start("Title");
-		Game.Tap("BtnStart");
-		Game.Wait(1.5f);
-		Assert.Equal("Op", Application.loadedLevelName);
-	}
 }

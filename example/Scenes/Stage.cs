@@ -47,6 +47,7 @@ public static partial class Scenes
 		btn.menu = Obj("Menu", null, false);
 		Sprite("BtnMenuClose", null, btn.menu);
 		Set(btn, "uiBtn", new[] { btn.btn[3], Sprite("BtnHint").gameObject });
+		Sprite("BtnShowTwitterUI");
 		Set(btn, "defence", Sprite("Defence", null, null, false).gameObject);
 		btn.stageState = Enumerable.Range(0, 4).Select(i => Obj("Room" + i, null, i == 0)).ToArray();
 		var itemUp = Obj("ItemUp", null, false);
