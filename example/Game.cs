@@ -91,8 +91,8 @@ public static class Game
 	{
 		var lines = new List<string> { "scene: " + Application.loadedLevelName };
 		var serif = UnityEngine.Object.FindObjectOfType(typeof(SerifManager)) as SerifManager;
-		if (serif != null && serif.words.activeSelf)
-			lines.Add("words: [" + serif.character.spriteName + "] " + serif.wordsText.text.Replace("\n", " "));
+		if (serif != null)
+			lines.Add("words: " + (serif.words.activeSelf ? "[" + serif.character.spriteName + "] " + serif.wordsText.text.Replace("\n", " ") : "-"));
 		var items = UnityEngine.Object.FindObjectOfType(typeof(ItemManager)) as ItemManager;
 		if (items != null && items.SpriteName != null)
 			lines.Add("items: " + string.Join(", ", items.SpriteName.Select((s, i) => (items.ItemPush[i] ? "*" : "") + (s == "" ? "-" : s))));

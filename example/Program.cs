@@ -1,7 +1,7 @@
 // The start: `dotnet run --project example -- [scene]` builds the scene (default Title) and plays it from
 // commands on standard input: tap NAME, wait SECONDS, type TEXT, swipe NAME DX, tilt X [Y], event OBJECT METHOD,
 // quit. After each command it prints what changed for the player. The game's servers are reached through
-// http_proxy (see the README: stubs/GameServer).
+// http_proxy; without it, the game-server stand-in (stubs/GameServer) is started here on a loopback port.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,6 +12,8 @@ static class Program
 {
 	static void Main(string[] args)
 	{
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("http_proxy")))
+			System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy(GameServer.Url(GameServer.Start()));
 		var log = new List<string>();
 		Game.Start(args.Length > 0 ? args[0] : "Title", line => { if (line.StartsWith("Error") || line.StartsWith("Exception") || line.StartsWith("OpenURL") || line.StartsWith("Share")) log.Add(line); });
 		var shown = new List<string>();
