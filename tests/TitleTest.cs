@@ -22,6 +22,20 @@ public class TitleTest
 	}
 
 	[Fact]
+	public void WhenTheSettingsAskForItTheTitleShowsTheAdWall()
+	{
+		Play.Start("Title");
+		PlayerPrefs.SetInt("actadrate", 10);
+		var title = Game.Get<TitleManager>("TitleManager");
+		title.StartCoroutine(title.boot());
+		Game.Wait(0.5f);
+		var wall = Game.Get<WebViewObject>("webViewObjectMenu");
+		Assert.True(wall.visibility);
+		Assert.Contains("escape_wall_and.php", wall.url);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void WithTheServerDownTheTitleStillComesUp()
 	{
 		Play.Server();

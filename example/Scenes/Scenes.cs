@@ -38,8 +38,7 @@ public static partial class Scenes
 		Set(title, "textures", Enumerable.Range(0, 3).Select(i => new Texture2D(600, 315) { name = "SSName" + i }).ToArray());
 		foreach (var s in Get<tk2dSprite[]>(title, "socialBnts")) s.InVailCollider();
 		Add<LoadXml>("LoadXml");
-		Sprite("AdPackegeBg");
-		Add<AdEscapeWall>("AdView");
+		Add<AdEscapeWall>("AdView").webbase = Sprite("AdPackegeBg");
 		Sprite("BtnStart");
 		Sprite("BtnSelect");
 	}

@@ -90,7 +90,7 @@ public class TitleManager : MonoBehaviour
 			if (!this.ableDisplay()) {
 				Debug.Log("MoveCheck ======= " + 1);
 				this.AdPackegeBg.transform.localPosition = new Vector3(320f, 480f, -300f);
-				GameObject.Find("AdView").SendMessage("AdViewDisp");
+				GameObject.Find("AdView").SendMessage("escape_wall_on");
 			}
 		}
 		yield break;
