@@ -87,7 +87,7 @@ public static class Game
 	}
 
 	/// <summary>What the player sees: the scene, the conversation, the item box.</summary>
-	public static List<string> Screen_()
+	public static List<string> Shown()
 	{
 		var lines = new List<string> { "scene: " + Application.loadedLevelName };
 		var serif = UnityEngine.Object.FindObjectOfType(typeof(SerifManager)) as SerifManager;

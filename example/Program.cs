@@ -45,7 +45,7 @@ static class Program
 
 	static void Show(List<string> shown, List<string> log)
 	{
-		var now = Game.Screen_();
+		var now = Game.Shown();
 		foreach (var l in now.Where(l => !shown.Contains(l))) Console.WriteLine(l);
 		foreach (var l in log) Console.WriteLine(l);
 		shown.Clear(); shown.AddRange(now); log.Clear();

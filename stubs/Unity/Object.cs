@@ -99,7 +99,6 @@ namespace UnityEngine
 			foreach (var c in components) if (c is T t) return t;
 			return null;
 		}
-		public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
 		public T[] GetComponents<T>() where T : class { return components.OfType<T>().ToArray(); }
 
 		public static GameObject Find(string name)

@@ -48,7 +48,6 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { prefs[key] = value; }
 		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
 		public static void DeleteAll() { prefs.Clear(); }
-		public static void Save() { }
 	}
 
 	public static class Screen
@@ -75,7 +74,6 @@ namespace UnityEngine
 		public static int touchCount { get { return touching ? 1 : 0; } }
 		public static Touch GetTouch(int index) { return touch; }
 		public static Vector3 mousePosition { get { return touch.position; } }
-		public static bool GetMouseButtonDown(int button) { return touching && touch.phase == TouchPhase.Began; }
 
 		/// <summary>The host puts a finger on the object (phase Began).</summary>
 		public static void Press(GameObject g, Vector2 position) { target = g; touch = new Touch { position = position, phase = TouchPhase.Began }; touching = true; ending = false; }

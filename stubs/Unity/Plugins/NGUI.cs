@@ -8,7 +8,6 @@ public class UIWidget : MonoBehaviour
 {
 	public Color color = Color.white;
 	public int width = 100, height = 100;
-	public float alpha { get { return color.a; } set { color.a = value; } }
 }
 
 public class UISprite : UIWidget
