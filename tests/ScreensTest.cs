@@ -178,8 +178,6 @@ public class ScreensTest
 	public void AnotherEndTellsItsThreeLinesThenHomeGoesToTheTitle()
 	{
 		Play.Start("AnotherEnd");
-		var log = new System.Collections.Generic.List<string>();
-		Engine.Logged += log.Add;
 		var text = Game.Get<UILabel>("WordsText");
 		Game.Wait(4f);
 		Assert.StartsWith("人々に", text.text);
@@ -190,7 +188,7 @@ public class ScreensTest
 		Game.Wait(2.5f);
 		Assert.True(Game.Find("BtnHome").collider.enabled);
 		Game.Tap("BtnHome");
-		Assert.Contains(log, l => l.Contains("Sound Btn"));
+		Assert.Contains(Play.Log, l => l.Contains("Sound Btn"));
 		Game.Wait(1.2f);
 		Assert.True(Game.Get<UILabel>("AnnouncementText").enabled);
 		Game.Wait(2.2f);

@@ -229,16 +229,14 @@ public class UITest
 	public void SoundManagerPlaysByClipNameMutesAndWarnsOnAnUnknownName()
 	{
 		Play.Start("st1");
-		var log = new List<string>();
-		Engine.Logged += log.Add;
 		var sound = Layout.Add<SoundManager>("SoundManager");
 		Layout.Set(sound, "bgm_list", new[] { Clip(new BGM(), "bgm_stage") });
 		Layout.Set(sound, "se_list", new[] { Clip(new SE(), "se_door"), Clip(new SE(), "se_item") });
 
 		sound.PlayBGM("bgm_stage");
 		sound.PlaySE("se_door");
-		Assert.Contains("Sound bgm_stage", log);
-		Assert.Contains("Sound se_door", log);
+		Assert.Contains("Sound bgm_stage", Play.Log);
+		Assert.Contains("Sound se_door", Play.Log);
 		Assert.True(sound.IsPlaySE("se_door"));
 		Assert.False(sound.IsPlaySE("se_item"));
 		var bgm = Layout.Get<AudioSource>(sound, "bgm_source");
@@ -251,8 +249,8 @@ public class UITest
 
 		sound.PlayBGM("bgm_none");
 		sound.PlaySE("se_none");
-		Assert.Contains("Warning: BGMName \"bgm_none\" Not Found", log);
-		Assert.Contains("Warning: SEName \"se_none\" Not Found", log);
+		Assert.Contains("Warning: BGMName \"bgm_none\" Not Found", Play.Log);
+		Assert.Contains("Warning: SEName \"se_none\" Not Found", Play.Log);
 		Assert.Empty(Engine.Errors);
 	}
 
