@@ -24,11 +24,11 @@ public static class Game
 
 	public static void Wait(float seconds) { Engine.Wait(seconds); }
 
-	/// <summary>The named object, active or not; a name that no object has gets a placeholder with a collider.</summary>
+	/// <summary>The named object, active or not; a name that no object of the scene has hits nothing.</summary>
 	public static GameObject Find(string name)
 	{
 		return Engine.Objects.Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault()
-			?? Layout.Add<BoxCollider>(name).gameObject;
+			?? throw new KeyNotFoundException(name + ": nothing to tap");
 	}
 
 	public static T Get<T>(string name) where T : class { return Find(name).GetComponent<T>(); }
@@ -86,16 +86,20 @@ public static class Game
 		Engine.Step();
 	}
 
-	/// <summary>What the player sees: the scene, the conversation, the item box.</summary>
+	/// <summary>What the player sees: the scene, the conversation, the item box, what can be tapped, the labels.</summary>
 	public static List<string> Shown()
 	{
 		var lines = new List<string> { "scene: " + Application.loadedLevelName };
 		var serif = UnityEngine.Object.FindObjectOfType(typeof(SerifManager)) as SerifManager;
-		if (serif != null)
+		if (serif != null && serif.enabled)
 			lines.Add("words: " + (serif.words.activeSelf ? "[" + serif.character.spriteName + "] " + serif.wordsText.text.Replace("\n", " ") : "-"));
 		var items = UnityEngine.Object.FindObjectOfType(typeof(ItemManager)) as ItemManager;
 		if (items != null && items.SpriteName != null)
 			lines.Add("items: " + string.Join(", ", items.SpriteName.Select((s, i) => (items.ItemPush[i] ? "*" : "") + (s == "" ? "-" : s))));
+		lines.Add("can tap: " + string.Join(", ", Engine.Objects.Where(Hit).Select(g => g.name)));
+		var labels = Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<UILabel>())
+			.Where(l => l != null && l.enabled && l.color.a > 0 && l.text != "" && (serif == null || l != serif.wordsText));
+		lines.Add("text: " + string.Join(" / ", labels.Select(l => l.text.Replace("\n", " "))));
 		return lines;
 	}
 }

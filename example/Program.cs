@@ -15,7 +15,8 @@ static class Program
 		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("http_proxy")))
 			System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy(GameServer.Url(GameServer.Start()));
 		var log = new List<string>();
-		Game.Start(args.Length > 0 ? args[0] : "Title", line => { if (line.StartsWith("Error") || line.StartsWith("Exception") || line.StartsWith("OpenURL") || line.StartsWith("Share")) log.Add(line); });
+		var seen = new[] { "Error", "Exception", "OpenURL", "Share", "Sound", "Music", "Alert", "WebView", "Interstitial" };
+		Game.Start(args.Length > 0 ? args[0] : "Title", line => { if (seen.Any(line.StartsWith)) log.Add(line); });
 		var shown = new List<string>();
 		Show(shown, log);
 		for (string line; (line = Console.ReadLine()) != null;)
@@ -38,6 +39,7 @@ static class Program
 					default: Console.WriteLine("? tap NAME | wait SECONDS | type TEXT | swipe NAME DX | tilt X [Y] | event OBJECT METHOD | quit"); continue;
 				}
 			}
+			catch (KeyNotFoundException ex) { Console.WriteLine(ex.Message); }
 			catch (Exception ex) { Console.WriteLine("! " + ex.Message); }
 			Show(shown, log);
 		}

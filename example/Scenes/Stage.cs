@@ -54,6 +54,7 @@ public static partial class Scenes
 		Set(btn, "itemUp", itemUp);
 		Set(btn, "itemUpSprite", Sprite("ItemUpSprite", null, itemUp));
 		Set(btn, "gimmicView", new GameObject[0]);
+		Sprite("Gimmic_UpInduction");
 		var induction = View("UpInduction");
 
 		// アイテムボックス
@@ -104,12 +105,15 @@ public static partial class Scenes
 	}
 
 	/// <summary>A zoom view X (opened by the tap "Gimmic_"+X or by the stage), closed at the start.</summary>
-	static GameObject View(string name)
+	static GameObject View(string name, string views = "gimmicView")
 	{
 		var view = Obj(name, null, false);
-		Set(btnManager, "gimmicView", Get<GameObject[]>(btnManager, "gimmicView").Append(view).ToArray());
+		Set(btnManager, views, Get<GameObject[]>(btnManager, views).Append(view).ToArray());
 		return view;
 	}
+
+	/// <summary>An item's own view, named after its sprite (opened by BtnManager.GimmicItemAction), closed at the start.</summary>
+	static GameObject ItemView(string sprite) { return View(sprite, "itemView"); }
 
 	/// <summary>The stage's items: "Item0", "Item1", … carrying these sprite names, as ItemManager.ItemGet finds them.</summary>
 	static void Items(params string[] sprites)

@@ -109,6 +109,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value = null)
 		{
+			if (!activeInHierarchy) return;
 			bool received = false;
 			foreach (var c in components.ToArray())
 			{
