@@ -58,6 +58,16 @@ public class NavigationTest
 	}
 
 	[Fact]
+	public void ATapReachesOnlyWhatTheSceneHoldsAndTheHostShowsWhatCanBeTapped()
+	{
+		Play.Start("StageSelect");
+		Assert.Throws<KeyNotFoundException>(() => Game.Tap("NoSuchThing"));
+		var canTap = Game.Shown().Single(l => l.StartsWith("can tap: ")).Substring(9).Split(", ");
+		Assert.Contains("st1", canTap);
+		Assert.DoesNotContain("st2", canTap);
+	}
+
+	[Fact]
 	public void TapsUnderTheDefenceDoNothing()
 	{
 		var btn = Start();

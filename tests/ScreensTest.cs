@@ -72,16 +72,17 @@ public class ScreensTest
 	}
 
 	[Fact]
-	public void JointPanelClearBtnSavesAndTheBigBannerCloses()
+	public void JointPanelPostsTheClearOnceAndItsBigBannerCloses()
 	{
-		Play.ClearStage1();
+		Play.Start("Title");
+		int posts = GameServer.PostsSnapshot().Count(l => l.Contains("clearstage=1"));
+		Play.ClearStage1(true);
 		Game.Tap("CloseBigBannerBtn");
 		Assert.False(Singleton<UIManager>.Instance.CloseBigBannerBtn.activeSelf);
-		int posts = GameServer.PostsSnapshot().Count(l => l.Contains("clearstage=1"));
 		Game.Tap("ClearBtn");
 		Game.Wait(1f);
-		Assert.False(Game.Find("ClearBtn").activeSelf);
-		Assert.False(Game.Find("ClearBtnText").activeSelf);
+		Assert.False(Game.Find("ClearBtn").collider.enabled);
+		Assert.False(Game.Find("ClearBtnText").renderer.enabled);
 		Assert.Equal(posts + 1, GameServer.PostsSnapshot().Count(l => l.Contains("clearstage=1")));
 		Assert.Empty(Engine.Errors);
 	}
@@ -110,6 +111,12 @@ public class ScreensTest
 			Assert.True(Game.Find(name).collider.enabled);
 			Assert.Equal(1f, Game.Get<tk2dSprite>(name).color.a);
 		}
+		Game.Tap("BtnTwitter");
+		Game.Wait(0.5f);
+		Assert.Equal("https://twitter.com/intent/tweet?&text=" + WWW.EscapeURL("『謎解き桃太郎 〜鬼ヶ島からの脱出〜』で鬼ヶ島からの脱出に挑戦中！"), Application.openedURLs.Last());
+		Game.Tap("BtnLine");
+		Game.Wait(0.5f);
+		Assert.Equal("http://line.me/R/msg/text/?" + WWW.EscapeURL("『謎解き桃太郎 〜鬼ヶ島からの脱出〜』で鬼ヶ島からの脱出に挑戦中！"), Application.openedURLs.Last());
 		Game.Tap("BtnHome");
 		Game.Wait(1f);
 		Assert.Equal("Title", Application.loadedLevelName);

@@ -223,6 +223,10 @@ public class UITest
 		Assert.False(Serif.words.activeSelf);
 		Assert.True(Game.Find("LeftArrow").activeSelf);
 		Assert.Empty(Engine.Errors);
+
+		Play.Start("st2");
+		Assert.Equal(Serif.Serif["開始Serif0"], Serif.wordsText.text);
+		Assert.Equal("chara_serifu_momo_1", Serif.character.spriteName);
 	}
 
 	[Fact]
@@ -260,12 +264,23 @@ public class UITest
 		return sound;
 	}
 
+	static WebViewObject Banner(string field) { return Layout.Get<WebViewObject>(Layout.Get<AdWebViewBanner>(Game.Get<AdManager>("Ad"), field), "webViewObjectBanner"); }
+
 	[Fact]
-	public void AfterTheClearTheJointPanelShowsTheBigBannerOnlyWithAdsOn()
+	public void WithAdsOnTheStageShowsTheFooterAndIconAndAfterTheClearTheBigBanner()
 	{
 		PlayerPrefs.SetString("adEnable", "adon");
+		PlayerPrefs.SetString("AnswerReview", "ReviewOK");
+		StartStage1(true);
+		bool Shown() { return Banner("footerBanner").visibility && Game.Get<WebViewObject>("webViewObjectIcon").visibility; }
+		Assert.True(Shown());
+		Play.Taps("BtnHint");
+		Assert.False(Banner("footerBanner").visibility || Game.Get<WebViewObject>("webViewObjectIcon").visibility);
+		Play.Taps("BtnHintClose");
+		Assert.True(Shown());
+
 		Play.ClearStage1(true);
-		var banner = Layout.Get<WebViewObject>(Layout.Get<AdWebViewBanner>(Game.Get<AdManager>("Ad"), "bigBanner"), "webViewObjectBanner");
+		var banner = Banner("bigBanner");
 		Assert.True(Game.Find("Rectangle").activeSelf);
 		Assert.True(banner.visibility);
 		Play.Taps("CloseBigBannerBtn");

@@ -14,6 +14,14 @@ public static partial class Scenes
 		return widget;
 	}
 
+	/// <summary>A share button: a click runs Social.OnSNS of its own Social of that type.</summary>
+	static tk2dSprite Share(tk2dSprite button, Social.SNSType type)
+	{
+		var social = button.gameObject.AddComponent<Social>();
+		social.type = type;
+		return Button(button, social.OnSNS);
+	}
+
 	// オープニング: タップで文字画像 op_font_2〜4、途中で絵が op_pic_2 に、最後のタップで st1 へ
 	static void Op()
 	{
@@ -48,7 +56,7 @@ public static partial class Scenes
 		var ed = Add<Ending>("Ending");
 		Set(ed, "fadeAnime", Sprite("EdFadeAnime"));
 		Set(ed, "clearTexts", new[] { Sprite("ClearText0", "ed_font_0"), Sprite("ClearText1", "ed_font_1") });
-		Set(ed, "socialBtns", new[] { Sprite("BtnTwitter"), Sprite("BtnLine") });
+		Set(ed, "socialBtns", new[] { Share(Sprite("BtnTwitter"), Social.SNSType.Twitter), Share(Sprite("BtnLine"), Social.SNSType.LINE) });
 		Set(ed, "bottomButtons", new[] { Sprite("BtnHome"), Sprite("BtnSelect") });
 		foreach (var s in new[] { "clearTexts", "socialBtns", "bottomButtons" }.SelectMany(f => Get<tk2dSprite[]>(ed, f)))
 		{

@@ -26,7 +26,10 @@ public static partial class Scenes
 		Set(ad, "footerBanner", ad.gameObject.AddComponent<AdWebViewBanner>());
 		Set(ad, "bigBanner", ad.gameObject.AddComponent<AdWebViewBanner>());
 		Set(ad, "icon", ad.gameObject.AddComponent<AdWebViewIcon>());
-		Set(ad, "interstitial", ad.gameObject.AddComponent<ImobileInterstitial>());
+		Get<AdWebViewBanner>(ad, "footerBanner").automaticDisplay = Get<AdWebViewIcon>(ad, "icon").automaticDisplay = true;
+		var interstitial = ad.gameObject.AddComponent<ImobileInterstitial>();
+		interstitial.publisherId = "10000"; interstitial.mediaid = "200000"; interstitial.spotid = "300000";
+		Set(ad, "interstitial", interstitial);
 		Sprite("FooterBannerBase"); Sprite("Rectangle"); Sprite("IconBase");
 		Add<ToolBarManager>("ToolBar");
 		Add<UIAnchor>("BottomToolbar"); Add<UIAnchor>("TopToolbar");
@@ -37,6 +40,7 @@ public static partial class Scenes
 		serif.namePlate = Widget<UISprite>("NamePlate", serif.words);
 		serif.wordsText = Widget<UILabel>("WordsText", serif.words);
 		serif.character = Widget<UISprite>("Character", serif.words);
+		serif.character.spriteName = "chara_serifu_momo_1";
 		serif.adbanceMark = Widget<UISprite>("AdbanceMark", serif.words);
 		btn.wordsClose = Sprite("WordsClose", null, null, false, true).gameObject;
 		btn.wordsAdbance = Sprite("WordsAdbance", null, null, false, true).gameObject;
@@ -75,6 +79,8 @@ public static partial class Scenes
 		var joint = stage.JointObj = Obj("Joint");
 		foreach (var name in new[] { "btn_next", "btn_retry", "btn_home", "btn_select" }) Sprite(name, null, joint);
 		ui.clearBtns = new[] { Sprite("ClearBtn", null, joint), Sprite("ClearBtnText", null, joint) };
+		ui.clearBtns[0].InVailCollider();
+		ui.clearBtns[1].Disable();
 		ui.CloseBigBannerBtn = Sprite("CloseBigBannerBtn", null, joint).gameObject;
 		ui.inductionIcon = new[] { Sprite("InductIcon0", null, induction), Sprite("InductIcon1", null, induction) };
 		ui.askBtn = new[] { Widget<UISprite>("GoToLink"), Widget<UISprite>("NoThank") };

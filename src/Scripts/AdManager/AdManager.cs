@@ -72,7 +72,7 @@ public class AdManager : MonoBehaviour
 	}
 	public void AdHideIcon()
 	{
-		if (isAdOn) { icon.iconDestory(); }
+		IconHide();
 	}
 
 	//シーン移動
