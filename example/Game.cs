@@ -45,7 +45,7 @@ public static class Game
 	}
 
 	/// <summary>Whether NGUI's ray would hit the object: active, with an enabled collider.</summary>
-	static bool Hit(GameObject g)
+	public static bool Hit(GameObject g)
 	{
 		return g.activeInHierarchy && (g.collider != null && g.collider.enabled || g.collider2D != null && g.collider2D.enabled);
 	}

@@ -38,6 +38,9 @@ public static class Play
 		}
 	}
 
+	/// <summary>Whether a tap on the named object would hit it now.</summary>
+	public static bool Hit(string name) { return Game.Hit(Game.Find(name)); }
+
 	/// <summary>Taps each name in turn.</summary>
 	public static void Taps(params string[] names) { foreach (var n in names) Game.Tap(n); }
 
