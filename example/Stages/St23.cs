@@ -8,10 +8,17 @@ public static partial class Scenes
 	{
 		Items("st30_nailpull", "st23_needle");
 		Set(gm, "zoomHummer", Sprite("ZoomHummer"));
-		Set(gm, "onBoardNeedle", Sprites("OnBoardNeedle", 3));
+		Sprite("ItemHummer", null, ItemView("st30_nailpull"));
+		Sprite("Gimmic_UpCuttingStamp");
+		View("UpCuttingStamp");
+		// 看板のアップ: 抜く釘と、抜けると取れる釘
+		Sprite("Gimmic_UpBoard");
+		var board = View("UpBoard");
+		Set(gm, "onBoardNeedle", Sprites("OnBoardNeedle", 3, board));
 		Set(gm, "answer", new[] { 2, 0, 1 });
-		var needle = Sprite("ZoomNeedle");
+		var needle = Sprite("ZoomNeedle", null, board);
 		needle.InVailCollider();
 		Set(gm, "zoomNeedleCollider", needle.gameObject);
+		Sprite("ItemNeedle", null, ItemView("st23_needle"));
 	}
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using static Layout;
 
@@ -9,11 +8,14 @@ public static partial class Scenes
 	{
 		Items("st26_carrots");
 		Sprite("Character_kin");
+		foreach (var v in new[] { "UpBigMash", "UpMiniRock" }) { Sprite("Gimmic_" + v); View(v); }
+		Sprite("Gimmic_UpStamp");
 		var stamp = View("UpStamp");
 		var tenkey = View("UpTenkey");
 		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
 		Tenkey(gm, 2, 6, 1);
-		foreach (var b in Get<tk2dSprite[]>(gm, "tenkeyUpBtn").Concat(Get<tk2dSprite[]>(gm, "tenkeyDownBtn")).Append(Get<tk2dSprite>(gm, "tenkeyOkBtn"))) b.transform.parent = tenkey.transform;
+		foreach (var f in new[] { "tenkeyUpBtn", "tenkeyDownBtn", "tenkeyNumber", "tenkeyLamp" }) foreach (var b in Get<tk2dSprite[]>(gm, f)) b.transform.parent = tenkey.transform;
+		Get<tk2dSprite>(gm, "tenkeyOkBtn").transform.parent = tenkey.transform;
 		var bgWood = Sprites("BgFireWood", 2);
 		var zoomWood = Sprites("ZoomFireWood", 2, stamp);
 		var slits = Sprites("BgCutSlit", 2);
@@ -26,8 +28,6 @@ public static partial class Scenes
 		bgCarrot.InVisible(); zoomCarrot.InVisible(); zoomCarrot.InVailCollider();
 		Set(gm, "bgCarrot", bgCarrot);
 		Set(gm, "zoomCarrot", zoomCarrot);
-		var carrotUp = Obj("st26_carrots", null, false);
-		Sprite("ItemCarrot", null, carrotUp);
-		Set(btnManager, "itemView", new[] { carrotUp });
+		Sprite("ItemCarrot", null, ItemView("st26_carrots"));
 	}
 }

@@ -9,6 +9,8 @@ public static partial class Scenes
 		Items("st28_watering_2", "st27_powder", "st27_kaki");
 		Set(gm, "answer", new[] { "かき", "カキ" });
 		UIManager.Instance.playerInput.onSubmit = gm.GetInputText;
+		Sprite("Gimmic_UpRiver");
+		View("UpRiver");
 		Sprite("Gimmic_UpBoxTenkey");
 		var box = View("UpBoxTenkey");
 		var boxTop = Sprite("BoxTop", null, box);
@@ -16,6 +18,7 @@ public static partial class Scenes
 		boxTop.InVailCollider(); zoomPowder.InVailCollider();
 		Set(gm, "boxTop", boxTop);
 		Set(gm, "zoomPowder", zoomPowder);
+		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, box));
 		Set(gm, "zoomWatering", Sprite("ZoomWatering", "st28_watering_2"));
 		Sprite("Gimmic_UpField");
 		var field = View("UpField");
@@ -23,8 +26,8 @@ public static partial class Scenes
 		var zoomKaki = Sprite("ZoomKaki", "st27_kaki", field);
 		zoomKaki.InVisible(); zoomKaki.InVailCollider();
 		Set(gm, "zoomKaki", zoomKaki);
-		var ups = new[] { Obj("st28_watering_2", null, false), Obj("st27_powder", null, false), Obj("st27_kaki", null, false) };
-		Sprite("ItemWatering", null, ups[0]); Sprite("ItemPowder", null, ups[1]); Sprite("ItemKaki", null, ups[2]);
-		Set(btnManager, "itemView", ups);
+		Sprite("ItemWatering", null, ItemView("st28_watering_2"));
+		Sprite("ItemPowder", null, ItemView("st27_powder"));
+		Sprite("ItemKaki", null, ItemView("st27_kaki"));
 	}
 }

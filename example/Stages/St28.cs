@@ -3,7 +3,7 @@ using static Layout;
 
 public static partial class Scenes
 {
-	// st28: 時計の針を合わせて釜戸を開けるとハチミツ。ジョウロで川の水を汲んで枯れた草にあげると花と蜂
+	// st28: ジョウロで川の水を汲んで枯れた草にあげると花と蜂。時計の針を合わせて釜戸を開けるとハチミツ
 	static void St28(Stage28 gm)
 	{
 		Items("st28_watering_1", "st28_watering_2", "st28_honey");
@@ -16,7 +16,7 @@ public static partial class Scenes
 		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, clock));
 		var grill = Sprite("OpenGrill");
 		grill.InVailCollider();
-		var grillOpen = Obj("GrillOpen", null, false);
+		var grillOpen = Sprite("CloseGrill", null, null, false).gameObject;
 		Set(gm, "grillDoorCollider", grill.gameObject);
 		Set(gm, "grillCover", new[] { grill.gameObject, grillOpen });
 		Set(gm, "zoomHoney", Sprite("ZoomHoney", "st28_honey", grillOpen));
@@ -29,9 +29,7 @@ public static partial class Scenes
 		been.gameObject.AddComponent<Animation>();
 		Set(been, "beenHoney", Sprites("BeenHoney", 3, been.gameObject));
 		Set(gm, "beenAnime", been.gameObject);
-		var ups = new[] { Obj("st28_watering_2", null, false), Obj("st28_honey", null, false) };
-		Set(gm, "itemWatering", Sprite("ItemWatering", "st28_watering_1", ups[0]));
-		Sprite("ItemHoney", null, ups[1]);
-		Set(btnManager, "itemView", ups);
+		Set(gm, "itemWatering", Sprite("ItemWatering", "st28_watering_1", ItemView("st28_watering_2")));
+		Sprite("ItemHoney", null, ItemView("st28_honey"));
 	}
 }

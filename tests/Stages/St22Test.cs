@@ -2,14 +2,18 @@ using Xunit;
 
 public class St22Test
 {
+	static bool Hit(string name) { var g = Game.Find(name); return g.activeInHierarchy && g.collider.enabled; }
+
 	[Fact]
 	public void TheFourWheelsOnTheCartCarryTheScrewThatClears()
 	{
 		Play.Start("st22");
-		Play.Taps("WheelBtn0", "WheelBtn1", "WheelBtn1", "WheelBtn1", "WheelBtn3", "WheelBtn3");
-		Play.Taps("GetWheel0", "Itemstwheel_green", "GetWheel1", "Itemstwheel_blue", "GetWheel2", "Itemstwheel_red");
+		Assert.False(Hit("ZoomCart") || Hit("ItemScrew"));
+		Play.Taps("Gimmic_UpWheels", "WheelBtn0", "WheelBtn1", "WheelBtn1", "WheelBtn1", "WheelBtn3");
+		Assert.False(Hit("GetWheel0"));
+		Play.Taps("WheelBtn3", "GetWheel0", "Itemstwheel_green", "GetWheel1", "Itemstwheel_blue", "GetWheel2", "Itemstwheel_red", "BtnClose");
 		Play.Taps("UseItem1", "SetWheel0", "UseItem2", "SetWheel1", "TrunBox", "UseItem3", "SetWheel2");
-		Play.Taps("GetWheel3", "Itemstwheel_yellow", "UseItem1", "SetWheel3");
+		Play.Taps("Gimmic_UpWheels", "GetWheel3", "Itemstwheel_yellow", "BtnClose", "UseItem1", "SetWheel3");
 		Play.Taps("ZoomCart", "ItemCart", "ZoomScrew", "UseItem1", "ItemScrew");
 		Play.AssertCleared(22);
 	}

@@ -2,13 +2,19 @@ using Xunit;
 
 public class St26Test
 {
+	static bool Hit(string name) { var g = Game.Find(name); return g.activeInHierarchy && g.collider.enabled; }
+
 	[Fact]
 	public void WatchingKinSplitWoodThenTheTenkeyOpensTheStumpDoorForTheCarrot()
 	{
 		Play.Start("st26");
+		Assert.False(Hit("ZoomCarrot"));
 		Play.Taps("BtnTwitterClose", "Character_kin");
 		for (int i = 0; i < 10; i++) { Game.Tap("WordsAdbance"); Game.Wait(0.8f); }
-		Play.Taps("WordsClose", "Gimmic_UpTenkey", "TenkeyBtnUp0", "TenkeyBtnUp0");
+		Play.Taps("WordsClose", "Gimmic_UpTenkey", "TenkeyOkBtn");
+		Game.Wait(0.8f);
+		Assert.False(Game.Find("ZoomCarrot").collider.enabled);
+		Play.Taps("TenkeyBtnUp0", "TenkeyBtnUp0");
 		for (int i = 0; i < 4; i++) Game.Tap("TenkeyBtnDown1");
 		Play.Taps("TenkeyBtnUp2", "TenkeyOkBtn");
 		Game.Wait(3f);
