@@ -2,13 +2,11 @@ using Xunit;
 
 public class St26Test
 {
-	static bool Hit(string name) { var g = Game.Find(name); return g.activeInHierarchy && g.collider.enabled; }
-
 	[Fact]
 	public void WatchingKinSplitWoodThenTheTenkeyOpensTheStumpDoorForTheCarrot()
 	{
 		Play.Start("st26");
-		Assert.False(Hit("ZoomCarrot"));
+		Assert.False(Play.Hit("ZoomCarrot"));
 		Play.Taps("BtnTwitterClose", "Character_kin");
 		for (int i = 0; i < 10; i++) { Game.Tap("WordsAdbance"); Game.Wait(0.8f); }
 		Play.Taps("WordsClose", "Gimmic_UpTenkey", "TenkeyOkBtn");

@@ -2,16 +2,14 @@ using Xunit;
 
 public class St27Test
 {
-	static bool Hit(string name) { var g = Game.Find(name); return g.activeInHierarchy && g.collider.enabled; }
-
 	[Fact]
 	public void TheTypedWordOpensTheBoxAndThePowderGrowsTheKakiTree()
 	{
 		Play.Start("st27");
-		Assert.False(Hit("ZoomKaki"));
+		Assert.False(Play.Hit("ZoomKaki"));
 		Play.Taps("ZoomWatering", "ItemWatering", "Gimmic_UpBoxTenkey");
 		Game.Type("すいか");
-		Assert.False(Hit("BoxTop"));
+		Assert.False(Play.Hit("BoxTop"));
 		Game.Wait(0.8f);
 		Game.Type("かき");
 		Play.Taps("BoxTop", "ZoomPowder", "ItemPowder", "BtnClose");

@@ -3,15 +3,13 @@ using Xunit;
 
 public class St30Test
 {
-	static bool Hit(string name) { var g = Game.Find(name); return g.activeInHierarchy && g.collider.enabled; }
-
 	[Fact]
 	public void TheTenkeyOpensThePeachAndTheCannedPeachFadesToWhiteIntoTheEnding()
 	{
 		Play.Start("st30");
-		Assert.False(Hit("ZoomCanned"));
+		Assert.False(Play.Hit("ZoomCanned"));
 		Play.Taps("WordsClose", "Gimmic_UpTenkey", "TenkeyOkBtn");
-		Assert.False(Hit("ZoomCanned"));
+		Assert.False(Play.Hit("ZoomCanned"));
 		Game.Wait(0.8f);
 		Play.Taps("TenkeyBtnUp0", "TenkeyBtnUp0", "TenkeyBtnUp0", "TenkeyBtnUp0", "TenkeyBtnUp1");
 		for (int i = 0; i < 3; i++) Game.Tap("TenkeyBtnDown2");
