@@ -7,13 +7,12 @@ public static partial class Scenes
 	static void St2(Stage2 gm)
 	{
 		Items("scoop", "pumpkin");
-		var up = Get<GameObject>(btnManager, "itemUp");
 		Set(gm, "bgScoop", Sprite("ZoomScoop"));
-		Set(gm, "zoomScoop", Sprite("Itemscoop", null, up));
+		Set(gm, "zoomScoop", Sprite("Itemscoop", null, ItemView("scoop")));
 		Set(gm, "soil", Sprites("Soil", 6));
 		var pumpkin = Sprite("ZoomPumkin");
 		pumpkin.Disable();
 		Set(gm, "pumpkin", pumpkin);
-		Sprite("Itempumpkin", null, up);
+		Sprite("Itempumpkin", null, ItemView("pumpkin"));
 	}
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using static Layout;
 
@@ -7,17 +8,19 @@ public static partial class Scenes
 	static void St3(Stage3 gm)
 	{
 		Items("match", "onigiri");
-		var up = Get<GameObject>(btnManager, "itemUp");
 		Set(gm, "bgMatch", Sprite("ZoomMatch"));
-		Set(gm, "zoomMatch", Sprite("Itemmatch", null, up));
+		Set(gm, "zoomMatch", Sprite("Itemmatch", null, ItemView("match")));
 		Sprite("OnFire");
+		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
+		var tenkey = View("UpTenkey");
 		Tenkey(gm, 3, 8, 1);
+		foreach (var g in Engine.Objects.Where(g => g.name.StartsWith("Tenkey"))) g.transform.parent = tenkey.transform;
 		var cover = Sprite("KettleCover");
 		cover.InVailCollider();
 		Set(gm, "cookCover", cover);
 		var onigiri = Sprite("ZoomOnigiri");
 		onigiri.InVailCollider();
 		Set(gm, "onigiri", onigiri);
-		Sprite("Itemonigiri", null, up);
+		Sprite("Itemonigiri", null, ItemView("onigiri"));
 	}
 }

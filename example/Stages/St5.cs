@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using static Layout;
 
@@ -7,25 +8,32 @@ public static partial class Scenes
 	static void St5(Stage5 gm)
 	{
 		Items("scope", "hammer", "seed");
-		var up = Get<GameObject>(btnManager, "itemUp");
-		foreach (var name in new[] { "Itemscope", "Itemhammer", "Itemseed" }) Sprite(name, null, up);
 		Set(gm, "zoomScoop", Sprite("ZoomScoop"));
-		Sprite("HintMark");
+		Sprite("Itemscope", null, ItemView("scope"));
+		Set(gm, "hintnMark", Sprite("HintMark"));
 		View("UpHint");
+		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
+		var tenkey = View("UpTenkey");
 		Tenkey(gm, 4, 9, 2);
+		foreach (var g in Engine.Objects.Where(g => g.name.StartsWith("Tenkey"))) g.transform.parent = tenkey.transform;
 		var door = Sprite("OpenGrill").gameObject;
 		door.InVailCollider();
 		Set(gm, "grillDoor", door);
 		var open = Sprite("CloseGrill", null, null, false).gameObject;
 		Set(gm, "grillCover", new[] { door, open });
 		Set(gm, "zoomHummer", Sprite("ZoomHummer", null, open));
-		Sprite("WoodBox");
-		var crack = Sprite("BoxCrack", "crack_1");
+		Sprite("Itemhammer", null, ItemView("hammer"));
+		// 木箱のアップ: 叩くとひびが入り、四回で種が出る
+		Sprite("Gimmic_UpWoodBox");
+		var box = View("UpWoodBox");
+		Sprite("WoodBox", null, box);
+		var crack = Sprite("BoxCrack", "crack_1", box);
 		crack.Hide();
 		Set(gm, "boxCrack", crack);
-		var seed = Sprite("ZoomSeed");
+		var seed = Sprite("ZoomSeed", null, box);
 		seed.InVailCollider();
 		seed.color = new Color(1, 1, 1, 0);
 		Set(gm, "seed", seed);
+		Sprite("Itemseed", null, ItemView("seed"));
 	}
 }

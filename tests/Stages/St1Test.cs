@@ -5,6 +5,12 @@ public class St1Test
 	[Fact]
 	public void ShakingTheTreeThreeTimesDropsTheAppleThatClears()
 	{
-		Play.ClearStage1();
+		Play.Start("st1");
+		var apple = Game.Find("ZoomApple");
+		Assert.False(apple.activeInHierarchy && apple.collider.enabled);
+		Play.Taps("WordsAdbance", "WordsAdbance", "WordsClose");
+		for (int i = 0; i < 3; i++) { Game.Tap("BgLeavesShake1"); Game.Wait(1.2f); }
+		Play.Taps("ZoomApple", "ItemApple");
+		Play.AssertCleared(1);
 	}
 }

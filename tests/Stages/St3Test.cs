@@ -6,10 +6,15 @@ public class St3Test
 	public void LightingTheFireAndKeyingItsNumberOpensTheKettleForTheOnigiriThatClears()
 	{
 		Play.Start("st3");
-		Play.Taps("ZoomMatch", "Itemmatch", "UseItem1", "OnFire");
+		var onigiri = Game.Find("ZoomOnigiri");
+		Assert.False(onigiri.activeInHierarchy && onigiri.collider.enabled);
+		Play.Taps("WordsClose", "ZoomMatch", "Itemmatch", "UseItem1", "OnFire");
 		Game.Wait(2.6f);
+		Play.Taps("Gimmic_UpTenkey", "TenkeyOkBtn");
+		Game.Wait(1f);
+		Assert.False(onigiri.collider.enabled);
 		Play.Taps("TenkeyBtnUp0", "TenkeyBtnUp0", "TenkeyBtnUp0", "TenkeyBtnDown1", "TenkeyBtnDown1", "TenkeyBtnUp2", "TenkeyOkBtn");
-		Play.Taps("KettleCover", "ZoomOnigiri", "Itemonigiri");
+		Play.Taps("BtnClose", "KettleCover", "ZoomOnigiri", "Itemonigiri");
 		Play.AssertCleared(3);
 	}
 }
