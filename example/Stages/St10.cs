@@ -9,7 +9,11 @@ public static partial class Scenes
 		Items("st10_knif_1", "st10_knif_2", "st10_zenmai");
 		Set(gm, "judgeRange", 40f);
 		Set(gm, "zoomKinfe", Sprite("ZoomKnife"));
-		Set(gm, "zoomZenmai", Sprite("Zenmai"));
+		Sprite("ItemNonGrindKinfe", null, ItemView("st10_knif_1"));
 		Sprite("KinfeGrind");
+		// ゼンマイのアップ
+		Sprite("Gimmic_UpZenmai");
+		Set(gm, "zoomZenmai", Sprite("Zenmai", null, View("UpZenmai")));
+		Sprite("ItemZenmai", null, ItemView("st10_zenmai"));
 	}
 }

@@ -6,9 +6,14 @@ public class St10Test
 	public void TheKnifeGroundOnTheRockCutsTheZenmai()
 	{
 		Play.Start("st10");
-		Play.Taps("ZoomKnife", "ItemNonGrindKinfe", "UseItem1");
+		var zenmai = Game.Find("ItemZenmai");
+		Assert.False(zenmai.activeInHierarchy && zenmai.collider.enabled);
+		Play.Taps("ZoomKnife", "ItemNonGrindKinfe", "UseItem1", "Gimmic_UpZenmai", "Zenmai");
+		Game.Wait(1f);
+		Assert.False(zenmai.activeInHierarchy);
+		Game.Tap("BtnClose");
 		for (int i = 0; i < 5; i++) Game.Swipe("KinfeGrind", i % 2 == 0 ? -60f : 60f);
-		Play.Taps("BtnClose2", "UseItem1", "Zenmai", "ItemZenmai");
+		Play.Taps("BtnClose2", "UseItem1", "Gimmic_UpZenmai", "Zenmai", "ItemZenmai");
 		Play.AssertCleared(10);
 	}
 }

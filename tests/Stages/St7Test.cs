@@ -6,14 +6,18 @@ public class St7Test
 	public void SettingTheThreeShellsAndTypingTheWordOpensTheBoxWithTheScallop()
 	{
 		Play.Start("st7");
-		Game.Tap("BtnTwitterClose");
-		Game.Tap("WordsAdbance");
+		var hotate = Game.Find("ZoomHotate");
+		Assert.False(hotate.activeInHierarchy && hotate.collider.enabled);
+		Play.Taps("BtnTwitterClose", "WordsAdbance");
 		Game.Wait(1.2f);
 		for (int i = 0; i < 12; i++) Game.Tap("WordsAdbance");
 		Game.Tap("WordsClose");
 		Play.Taps("ZoomYellowShell", "Itemshell_Yellow", "ZoomWhiteShell", "Itemshell_white", "ZoomPinkShell", "Itemshell_pink");
-		Play.Taps("UseItem1", "SetYellowShell", "UseItem2", "SetWhitekShell", "UseItem3", "SetPinkShell");
-		Game.Tap("Gimmic_UpBoxTenkey");
+		Play.Taps("Gimmic_UpBoxTenkey", "UseItem1", "SetYellowShell", "UseItem2", "SetWhitekShell", "UseItem3", "SetPinkShell");
+		Game.Type("あさり");
+		Game.Tap("BoxTenkeyOkBtn");
+		Game.Wait(1f);
+		Assert.False(hotate.collider.enabled);
 		Game.Type("ほたて");
 		Play.Taps("BoxTenkeyOkBtn", "BoxTop", "ZoomHotate", "Itemhotate");
 		Play.AssertCleared(7);

@@ -6,10 +6,15 @@ public class St8Test
 	public void SettingTheThreeBlocksAndTypingTheWordOpensTheGrillWithTheFish()
 	{
 		Play.Start("st8");
+		var fish = Game.Find("ZoomFish");
+		Assert.False(fish.activeInHierarchy && fish.collider.enabled);
 		Game.Tap("WordsClose");
 		Play.Taps("ZoomBIG", "symbol_big_1", "ZoomDEN", "symbol_den_1", "ZoomGAR", "symbol_gar_1");
-		Play.Taps("UseItem1", "SetBIG", "UseItem2", "SetDEN", "UseItem3", "SetGAR");
-		Game.Tap("Gimmic_UpTenkey");
+		Play.Taps("Gimmic_UpRiver", "UseItem1", "SetBIG", "UseItem2", "SetDEN", "UseItem3", "SetGAR", "BtnClose", "Gimmic_UpTenkey");
+		Game.Type("GRADEN");
+		Game.Tap("TenkeyOkBtn");
+		Game.Wait(1f);
+		Assert.False(Game.Find("OpenGrill").collider.enabled);
 		Game.Type("GARDEN");
 		Play.Taps("TenkeyOkBtn", "BtnClose", "OpenGrill", "ZoomFish", "ItemFish");
 		Play.AssertCleared(8);

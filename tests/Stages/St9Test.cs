@@ -6,10 +6,15 @@ public class St9Test
 	public void TheColourTenkeyOpensTheBottleWithTheSalt()
 	{
 		Play.Start("st9");
+		var bottle = Game.Find("Bottle");
+		Assert.False(bottle.activeInHierarchy && bottle.collider.enabled);
+		Play.Taps("ZoomMemo", "Itemmemo", "Gimmic_UpTenkey", "TenkeyOkBtn");
+		Game.Wait(1f);
+		Assert.False(Game.Find("BottleCap").collider.enabled);
 		int[] answer = { 3, 1, 4, 2 };
 		for (int i = 0; i < 4; i++)
 			for (int k = 0; k < answer[i]; k++) Game.Tap("TenkeyColorBtn" + i);
-		Play.Taps("TenkeyOkBtn", "BottleCap", "Bottle", "ItemSalt");
+		Play.Taps("TenkeyOkBtn", "BtnClose", "Gimmic_UpBottle", "BottleCap", "Bottle", "ItemSalt");
 		Play.AssertCleared(9);
 	}
 }
