@@ -24,10 +24,10 @@ public static class Game
 
 	public static void Wait(float seconds) { Engine.Wait(seconds); }
 
-	/// <summary>The named object, active or not; a name that no object of the scene has hits nothing.</summary>
+	/// <summary>The named object (one a tap can hit first, then an active one); a name that no object of the scene has hits nothing.</summary>
 	public static GameObject Find(string name)
 	{
-		return Engine.Objects.Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault()
+		return Engine.Objects.Where(g => g.name == name).OrderBy(g => Hit(g) ? 0 : g.activeInHierarchy ? 1 : 2).FirstOrDefault()
 			?? throw new KeyNotFoundException(name + ": nothing to tap");
 	}
 

@@ -56,7 +56,7 @@ public static class Play
 		Start("st1", keepPrefs);
 		Taps("WordsAdbance", "WordsAdbance", "WordsClose");
 		for (int i = 0; i < 3; i++) { Game.Tap("BgLeavesShake1"); Game.Wait(1.2f); }
-		Game.Tap("ItemApple");
+		Taps("ZoomApple", "ItemApple");
 		AssertCleared(1);
 	}
 

@@ -127,14 +127,15 @@ public static partial class Scenes
 		for (int i = 0; i < sprites.Length; i++) Sprite("Item" + i, sprites[i]);
 	}
 
-	/// <summary>The common tenkey: up/down buttons, digits and lamps, the OK button, and the answer.</summary>
+	/// <summary>The common tenkey in its zoom view UpTenkey: up/down buttons, digits and lamps, the OK button, and the answer.</summary>
 	static void Tenkey(GameManager gm, params int[] answer)
 	{
-		Set(gm, "tenkeyUpBtn", Sprites("TenkeyBtnUp", answer.Length));
-		Set(gm, "tenkeyDownBtn", Sprites("TenkeyBtnDown", answer.Length));
-		Set(gm, "tenkeyNumber", Sprites("TenkeyNumber", answer.Length));
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2));
-		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn"));
+		var view = View("UpTenkey");
+		Set(gm, "tenkeyUpBtn", Sprites("TenkeyBtnUp", answer.Length, view));
+		Set(gm, "tenkeyDownBtn", Sprites("TenkeyBtnDown", answer.Length, view));
+		Set(gm, "tenkeyNumber", Sprites("TenkeyNumber", answer.Length, view));
+		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, view));
+		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn", null, view));
 		Set(gm, "tapTenkeyCount", new int[answer.Length]);
 		Set(gm, "tenkeyAnswer", answer);
 	}

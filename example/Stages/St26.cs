@@ -11,11 +11,8 @@ public static partial class Scenes
 		foreach (var v in new[] { "UpBigMash", "UpMiniRock" }) { Sprite("Gimmic_" + v); View(v); }
 		Sprite("Gimmic_UpStamp");
 		var stamp = View("UpStamp");
-		var tenkey = View("UpTenkey");
 		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
 		Tenkey(gm, 2, 6, 1);
-		foreach (var f in new[] { "tenkeyUpBtn", "tenkeyDownBtn", "tenkeyNumber", "tenkeyLamp" }) foreach (var b in Get<tk2dSprite[]>(gm, f)) b.transform.parent = tenkey.transform;
-		Get<tk2dSprite>(gm, "tenkeyOkBtn").transform.parent = tenkey.transform;
 		var bgWood = Sprites("BgFireWood", 2);
 		var zoomWood = Sprites("ZoomFireWood", 2, stamp);
 		var slits = Sprites("BgCutSlit", 2);

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using static Layout;
 
@@ -12,9 +11,7 @@ public static partial class Scenes
 		Set(gm, "zoomMatch", Sprite("Itemmatch", null, ItemView("match")));
 		Sprite("OnFire");
 		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
-		var tenkey = View("UpTenkey");
 		Tenkey(gm, 3, 8, 1);
-		foreach (var g in Engine.Objects.Where(g => g.name.StartsWith("Tenkey"))) g.transform.parent = tenkey.transform;
 		var cover = Sprite("KettleCover");
 		cover.InVailCollider();
 		Set(gm, "cookCover", cover);

@@ -9,10 +9,7 @@ public static partial class Scenes
 		Items("st30_canned");
 		foreach (var v in new[] { "UpPeach", "UpTramp" }) { Sprite("Gimmic_" + v); View(v); }
 		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey").gameObject);
-		var tenkey = View("UpTenkey");
 		Tenkey(gm, 4, 1, 7);
-		foreach (var f in new[] { "tenkeyUpBtn", "tenkeyDownBtn", "tenkeyNumber", "tenkeyLamp" }) foreach (var b in Get<tk2dSprite[]>(gm, f)) b.transform.parent = tenkey.transform;
-		Get<tk2dSprite>(gm, "tenkeyOkBtn").transform.parent = tenkey.transform;
 		Set(gm, "peach", Sprite("Peach", "st30_peach1"));
 		Set(gm, "zoomCanned", Sprite("ZoomCanned", "st30_canned", null, false));
 		Sprite("ItemCanned", null, ItemView("st30_canned"));

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using static Layout;
 
@@ -13,9 +12,7 @@ public static partial class Scenes
 		Set(gm, "hintnMark", Sprite("HintMark"));
 		View("UpHint");
 		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
-		var tenkey = View("UpTenkey");
 		Tenkey(gm, 4, 9, 2);
-		foreach (var g in Engine.Objects.Where(g => g.name.StartsWith("Tenkey"))) g.transform.parent = tenkey.transform;
 		var door = Sprite("OpenGrill").gameObject;
 		door.InVailCollider();
 		Set(gm, "grillDoor", door);

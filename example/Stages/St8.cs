@@ -12,9 +12,8 @@ public static partial class Scenes
 		Set(gm, "zoomBIG", Sprite("ZoomBIG"));
 		Set(gm, "bgDEN", Sprite("ZoomDEN"));
 		Set(gm, "zoomGAR", Sprite("ZoomGAR"));
-		// ブロックのアップ(取るボタンはアップと同じ名前なので、アップより先に作る)
-		var take = System.Array.ConvertAll(new[] { "symbol_big_1", "symbol_den_1", "symbol_gar_1" }, name => Sprite(name));
-		foreach (var s in take) s.transform.parent = ItemView(s.name).transform;
+		// ブロックのアップ(取るボタンはアップと同じ名前)
+		var take = System.Array.ConvertAll(new[] { "symbol_big_1", "symbol_den_1", "symbol_gar_1" }, name => Sprite(name, null, ItemView(name)));
 		Set(gm, "zoomDEN", take[1]);
 		// 川のアップ: 砂の窪み
 		Sprite("Gimmic_UpRiver");

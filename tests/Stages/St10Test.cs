@@ -6,11 +6,10 @@ public class St10Test
 	public void TheKnifeGroundOnTheRockCutsTheZenmai()
 	{
 		Play.Start("st10");
-		var zenmai = Game.Find("ItemZenmai");
-		Assert.False(zenmai.activeInHierarchy && zenmai.collider.enabled);
+		Assert.False(Play.Hit("ItemZenmai"));
 		Play.Taps("ZoomKnife", "ItemNonGrindKinfe", "UseItem1", "Gimmic_UpZenmai", "Zenmai");
 		Game.Wait(1f);
-		Assert.False(zenmai.activeInHierarchy);
+		Assert.False(Game.Find("ItemZenmai").activeInHierarchy);
 		Game.Tap("BtnClose");
 		for (int i = 0; i < 5; i++) Game.Swipe("KinfeGrind", i % 2 == 0 ? -60f : 60f);
 		Play.Taps("BtnClose2", "UseItem1", "Gimmic_UpZenmai", "Zenmai", "ItemZenmai");

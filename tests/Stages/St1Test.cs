@@ -6,8 +6,7 @@ public class St1Test
 	public void ShakingTheTreeThreeTimesDropsTheAppleThatClears()
 	{
 		Play.Start("st1");
-		var apple = Game.Find("ZoomApple");
-		Assert.False(apple.activeInHierarchy && apple.collider.enabled);
+		Assert.False(Play.Hit("ZoomApple"));
 		Play.Taps("WordsAdbance", "WordsAdbance", "WordsClose");
 		for (int i = 0; i < 3; i++) { Game.Tap("BgLeavesShake1"); Game.Wait(1.2f); }
 		Play.Taps("ZoomApple", "ItemApple");

@@ -6,11 +6,10 @@ public class St4Test
 	public void SettingTheBoxButtonsOpensTheBoxForTheCatFoodThatClears()
 	{
 		Play.Start("st4");
-		var catFood = Game.Find("ZoomCatFood");
-		Assert.False(catFood.activeInHierarchy && catFood.collider.enabled);
+		Assert.False(Play.Hit("ZoomCatFood"));
 		Play.Taps("Gimmic_UpBoxTenkey", "BoxTenkeyOkBtn");
 		Game.Wait(1f);
-		Assert.False(catFood.collider.enabled);
+		Assert.False(Play.Hit("ZoomCatFood"));
 		Play.Taps("BoxButton0", "BoxButton0", "BoxButton2", "BoxButton2", "BoxButton2", "BoxButton3", "BoxTenkeyOkBtn");
 		Play.Taps("BoxTop", "ZoomCatFood", "Itemcat_food");
 		Play.AssertCleared(4);

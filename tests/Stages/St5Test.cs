@@ -6,8 +6,7 @@ public class St5Test
 	public void TheGrillsHammerBreaksTheWoodBoxForTheSeedThatClears()
 	{
 		Play.Start("st5");
-		var seed = Game.Find("ZoomSeed");
-		Assert.False(seed.activeInHierarchy && seed.collider.enabled);
+		Assert.False(Play.Hit("ZoomSeed"));
 		Play.Taps("ZoomScoop", "Itemscope", "UseItem1", "HintMark", "BtnClose", "Gimmic_UpTenkey", "TenkeyOkBtn");
 		Game.Wait(1f);
 		Assert.False(Game.Find("OpenGrill").collider.enabled);

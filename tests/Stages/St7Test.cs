@@ -6,8 +6,7 @@ public class St7Test
 	public void SettingTheThreeShellsAndTypingTheWordOpensTheBoxWithTheScallop()
 	{
 		Play.Start("st7");
-		var hotate = Game.Find("ZoomHotate");
-		Assert.False(hotate.activeInHierarchy && hotate.collider.enabled);
+		Assert.False(Play.Hit("ZoomHotate"));
 		Play.Taps("BtnTwitterClose", "WordsAdbance");
 		Game.Wait(1.2f);
 		for (int i = 0; i < 12; i++) Game.Tap("WordsAdbance");
@@ -17,7 +16,7 @@ public class St7Test
 		Game.Type("あさり");
 		Game.Tap("BoxTenkeyOkBtn");
 		Game.Wait(1f);
-		Assert.False(hotate.collider.enabled);
+		Assert.False(Play.Hit("ZoomHotate"));
 		Game.Type("ほたて");
 		Play.Taps("BoxTenkeyOkBtn", "BoxTop", "ZoomHotate", "Itemhotate");
 		Play.AssertCleared(7);

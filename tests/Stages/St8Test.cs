@@ -6,8 +6,7 @@ public class St8Test
 	public void SettingTheThreeBlocksAndTypingTheWordOpensTheGrillWithTheFish()
 	{
 		Play.Start("st8");
-		var fish = Game.Find("ZoomFish");
-		Assert.False(fish.activeInHierarchy && fish.collider.enabled);
+		Assert.False(Play.Hit("ZoomFish"));
 		Game.Tap("WordsClose");
 		Play.Taps("ZoomBIG", "symbol_big_1", "ZoomDEN", "symbol_den_1", "ZoomGAR", "symbol_gar_1");
 		Play.Taps("Gimmic_UpRiver", "UseItem1", "SetBIG", "UseItem2", "SetDEN", "UseItem3", "SetGAR", "BtnClose", "Gimmic_UpTenkey");

@@ -6,8 +6,7 @@ public class St9Test
 	public void TheColourTenkeyOpensTheBottleWithTheSalt()
 	{
 		Play.Start("st9");
-		var bottle = Game.Find("Bottle");
-		Assert.False(bottle.activeInHierarchy && bottle.collider.enabled);
+		Assert.False(Play.Hit("Bottle"));
 		Play.Taps("ZoomMemo", "Itemmemo", "Gimmic_UpTenkey", "TenkeyOkBtn");
 		Game.Wait(1f);
 		Assert.False(Game.Find("BottleCap").collider.enabled);
