@@ -3,15 +3,25 @@ using static Layout;
 
 public static partial class Scenes
 {
-	// st11: 沈んだ岩を正しい順に三つ踏むとあさりが現れる
+	// st11: きのこの柄をヒントに、川の飛び石を正しい順に三つ踏むとあさりが現れる
 	static void St11(Stage11 gm)
 	{
 		Items("st11_asari");
-		Set(gm, "sinkBlock", Sprites("SinkBlock", 3));
+		Sprite("Gimmic_UpMash");
+		View("UpMash");	// きのこ（踏む順のヒント）
+		Sprite("Gimmic_UpStone");
+		var stone = View("UpStone");	// 飛び石：踏むと沈む石、正解であさり
+		var blocks = Sprites("SinkBlock", 3, stone);
+		foreach (var b in blocks) b.InVisible();
+		Set(gm, "sinkBlock", blocks);
 		Set(gm, "answer", new[] { 2, 0, 1 });
-		Set(gm, "bgAsari", Sprite("BgAsari"));
-		var zoom = Sprite("ZoomAsari");
+		var bg = Sprite("BgAsari", "st11_asari");
+		bg.InVisible();
+		Set(gm, "bgAsari", bg);
+		var zoom = Sprite("ZoomAsari", "st11_asari", stone);
+		zoom.InVisible();
 		zoom.InVailCollider();
 		Set(gm, "zoomAsari", zoom);
+		Sprite("ItemAsari", null, ItemView("st11_asari"));
 	}
 }
