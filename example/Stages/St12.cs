@@ -3,25 +3,31 @@ using static Layout;
 
 public static partial class Scenes
 {
-	// st12: 桃からはさみを借りてメモを切り、答えを入力するとチーズの蓋が開く
+	// st12: 桃にはさみを借り、畑のメモを切って答えを入力すると蓋が開いてチーズ
 	static void St12(Stage12 gm)
 	{
 		Items("st12_memo_1", "st12_cheese", "st12_scissors");
-		View("UpTenkey");
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2));
-		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn"));
-		Set(gm, "answer", new[] { "ちーず", "チーズ" });
+		Sprite("Character_momo");
+		Set(gm, "bgScissor", Sprite("BgScissor", "st12_scissors"));
+		Sprite("Gimmic_UpRock");
+		Sprite("Hint", null, View("UpRock"));	// 岩に書かれたヒント
+		// 畑のメモ：拾うアップと、持っているメモのアップ（はさみを選んでスワイプで切る）
+		Set(gm, "bgMemo", Sprite("BgMemo", "st12_memo_1"));
+		Sprite("Gimmic_UpField");
+		Set(gm, "zoomMemo", Sprite("ZoomMemo", "st12_memo_1", View("UpField")));
+		Sprite("Itemsmemo", null, ItemView("st12_memo"));
+		Set(gm, "itemMemo", Sprite("Itemsmemo", "st12_memo_1", ItemView("st12_memo_1")));
 		Set(gm, "judgeRange", 100f);
-		Set(gm, "bgMemo", Sprite("ZoomMemo"));
-		// 畑のメモのアップと、持っているメモのアップ
-		var zoomView = Obj("st12_memo", null, false);
-		var itemView = Obj("st12_memo_1", null, false);
-		Set(btnManager, "itemView", new[] { zoomView, itemView });
-		Set(gm, "zoomMemo", Sprite("Itemsmemo", "st12_memo_1", zoomView));
-		Set(gm, "itemMemo", Sprite("Itemsmemo", "st12_memo_1", itemView));
-		var cheese = Sprite("ZoomCheese");
+		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
+		var tenkey = View("UpTenkey");
+		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, tenkey));
+		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn", null, tenkey));
+		Set(gm, "answer", new[] { "ちーず", "チーズ" });
+		// 蓋の下のチーズ：正解で触れる
+		var cheese = Sprite("ZoomCheese", "st12_cheese");
 		cheese.InVailCollider();
 		Set(gm, "zoomCheese", cheese);
 		Set(gm, "openCoverCollider", cheese.gameObject);
+		Sprite("ItemsCheese", null, ItemView("st12_cheese"));
 	}
 }
