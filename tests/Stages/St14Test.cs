@@ -6,14 +6,18 @@ public class St14Test
 	public void TheStickBreaksTheRockAndTheGrillBakesThePotatoThatClears()
 	{
 		Play.Start("st14");
+		Assert.False(Game.Find("ZoomBornPoteto").activeInHierarchy);
 		for (int i = 0; i < 3; i++) { Game.Tap("BgLeavesShake1"); Game.Wait(1.2f); }
-		Play.Taps("FallStick", "ItemStick", "UseItem1");
+		Play.Taps("FallStick", "ItemStick", "Gimmic_UpVillageRock", "UseItem1");
 		for (int i = 0; i < 4; i++) Game.Tap("VillageRock");
-		Game.Tap("Gimmic_UpTenkey");
+		Play.Taps("ZoomMemo", "Itemsmemo", "BtnClose", "Gimmic_UpTenkey");
+		Game.Type("いぬ");
+		Game.Tap("TenkeyOkBtn");
+		Game.Wait(1f);
+		Assert.False(Game.Find("KettleCover").collider.enabled);
 		Game.Type("さかな");
 		Play.Taps("TenkeyOkBtn", "BtnClose", "KettleCover", "ZoomPoteto", "ItemsPoteto");
-		Play.Taps("OpenGrill", "UseItem1", "SetPoteto", "CloseGrill", "OpenGrill");
-		Play.Taps("ZoomBornPoteto", "ItemsBornPoteto");
+		Play.Taps("Gimmic_UpGrill", "OpenGrill", "UseItem2", "SetPoteto", "CloseGrill", "OpenGrill", "ZoomBornPoteto", "ItemsBornPoteto");
 		Play.AssertCleared(14);
 	}
 }
