@@ -6,11 +6,14 @@ public class St16Test
 	public void AfterTheTalkTheColouredBoxGivesTheRopeThatClears()
 	{
 		Play.Start("st16");
+		Assert.False(Game.Find("ZoomRope").activeInHierarchy);
 		Game.Tap("BtnTwitterClose");
-		Assert.Equal("いたいた！\n桃子と浦子ー！", Singleton<SerifManager>.Instance.wordsText.text);
 		for (int i = 1; i <= 19; i++) { Game.Tap("WordsAdbance"); if (i == 1 || i == 16) Game.Wait(2.5f); }
 		Assert.Contains("使えそうな物を探しましょう", Singleton<SerifManager>.Instance.wordsText.text);
-		Play.Taps("WordsClose", "Gimmic_UpBoxTenkey", "BoxButton0", "BoxButton0");
+		Play.Taps("WordsClose", "Gimmic_UpBoxTenkey", "BoxButton0", "BoxTenkeyOkBtn");
+		Game.Wait(1f);
+		Assert.False(Game.Find("ZoomRope").collider.enabled);
+		Game.Tap("BoxButton0");
 		for (int i = 0; i < 5; i++) Game.Tap("BoxButton2");
 		Play.Taps("BoxTenkeyOkBtn", "BoxTop", "ZoomRope", "ItemRope");
 		Play.AssertCleared(16);
