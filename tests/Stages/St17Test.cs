@@ -6,8 +6,11 @@ public class St17Test
 	public void TheColourTenkeyDropsTheToolBoxWhoseToolsClear()
 	{
 		Play.Start("st17");
-		Game.Tap("Gimmic_UpTenkey");
-		foreach (var (n, k) in new[] { (0, 3), (1, 1), (2, 4) })
+		Assert.False(Game.Find("ZoomToolBox").collider.enabled);
+		Play.Taps("Gimmic_UpTenkey", "TenkeyBtn0", "TenkeyOkBtn");
+		Game.Wait(1f);
+		Assert.False(Game.Find("ZoomToolBox").collider.enabled);
+		foreach (var (n, k) in new[] { (0, 2), (1, 1), (2, 4) })
 			for (int i = 0; i < k; i++) Game.Tap("TenkeyBtn" + n);
 		Play.Taps("TenkeyOkBtn", "BtnClose", "ZoomToolBox", "ToolBox", "ZoomTools");
 		Play.AssertCleared(17);
