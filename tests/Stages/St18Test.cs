@@ -6,10 +6,16 @@ public class St18Test
 	public void TheRodWithItsNeedleFishesUpTheBoardThatClears()
 	{
 		Play.Start("st18");
+		Assert.False(Game.Find("GetBoard").activeInHierarchy);
 		Game.Tap("Gimmic_UpTenkey");
+		Game.Type("うみ");
+		Game.Tap("TenkeyOkBtn");
+		Game.Wait(1f);
+		Assert.False(Game.Find("ItemBox").collider.enabled);
 		Game.Type("ふね");
-		Play.Taps("TenkeyOkBtn", "BtnClose", "ItemBox", "GetSao", "ZoomNeedle", "GetNeedle");
-		Play.Taps("UseItem2", "SetNeedle", "UseItem1", "Character_ura", "WordsAdbance", "WordsAdbance", "WordsAdbance", "BtnClose2");
+		Play.Taps("TenkeyOkBtn", "BtnClose", "Gimmic_UpItemBox", "ItemBox", "ZoomSao", "GetSao", "BtnClose", "ZoomNeedle", "GetNeedle");
+		Play.Taps("UseItem1", "UseItem1", "UseItem2", "SetNeedle");	// 竿を開いて、針を付ける
+		Play.Taps("UseItem1", "Character_ura", "WordsAdbance", "WordsAdbance", "WordsAdbance", "BtnClose2");
 		UnityEngine.Random.seed = 0;	// 板が釣れる
 		Game.Tap("Character_ura");
 		Game.Wait(1.6f);
