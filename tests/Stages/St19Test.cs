@@ -6,10 +6,11 @@ public class St19Test
 	public void TheBoxFromUraOpensOnItsButtonsAndTheClothClears()
 	{
 		Play.Start("st19");
+		Assert.False(Game.Find("ItemCloth").activeInHierarchy);
 		Play.Taps("Character_ura", "WordsAdbance", "WordsAdbance", "WordsAdbance", "BtnClose2");
-		Play.Taps("UseItem1", "UseItem1");	// 箱をアイテムボックスから開く
-		Play.Taps("BoxButton0", "BoxButton1", "BoxButton1", "BoxButton3");
-		Play.Taps("BoxTop", "ZoomCloth", "ItemCloth");
+		Play.Taps("UseItem1", "UseItem1", "BoxButton0", "BoxButton1");	// 箱をアイテムボックスから開く
+		Assert.False(Game.Find("ZoomCloth").collider.enabled);
+		Play.Taps("BoxButton1", "BoxButton3", "BoxTop", "ZoomCloth", "ItemCloth");
 		Play.AssertCleared(19);
 	}
 }
