@@ -6,8 +6,12 @@ public class St20Test
 	public void TheRiddlesDangoDropsTheCompassThatTheFishedNeedleCompletes()
 	{
 		Play.Start("st20");
+		Assert.False(Game.Find("GetCompass").activeInHierarchy);
 		for (int i = 1; i <= 11; i++) { Game.Tap("WordsAdbance"); if (i == 3) Game.Wait(2.5f); }
 		Play.Taps("WordsClose", "Character_momo", "WordsAdbance", "WordsAdbance", "WordsAdbance", "WordsAdbance");
+		Game.Type("つき");
+		Game.Wait(1.2f);
+		Assert.False(Game.Find("Purse").activeInHierarchy);
 		Game.Type("ほし");
 		Game.Wait(1.2f);
 		Play.Taps("Purse", "BtnClose2", "UseItem1", "Bird");
@@ -16,7 +20,7 @@ public class St20Test
 		UnityEngine.Random.seed = 5;	// 針が釣れる
 		Game.Tap("Character_ura");
 		Game.Wait(1.6f);
-		Play.Taps("ZoomCompassNeedle", "GetCompassNeedle", "UseItem2", "SetCompassNeedle", "GetCompass");
+		Play.Taps("ZoomCompassNeedle", "GetCompassNeedle", "UseItem1", "UseItem1", "UseItem2", "SetCompassNeedle", "GetCompass");
 		Play.AssertCleared(20);
 	}
 }
