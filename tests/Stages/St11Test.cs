@@ -6,11 +6,11 @@ public class St11Test
 	public void SteppingTheStonesInTheMushroomsOrderShowsTheAsariThatClears()
 	{
 		Play.Start("st11");
-		Assert.False(Game.Find("ItemAsari").activeInHierarchy);
+		Assert.False(Play.Hit("ItemAsari"));
 		Play.Taps("Gimmic_UpMash", "BtnClose", "Gimmic_UpStone");
 		void Step(params int[] order) { foreach (var n in order) { Game.Tap("SinkBlock" + n); Game.Wait(0.4f); } Game.Wait(1.2f); }
 		Step(0, 1, 2);
-		Assert.False(Game.Find("ZoomAsari").collider.enabled);	// 違う順では石が戻るだけ
+		Assert.False(Play.Hit("ZoomAsari"));	// 違う順では石が戻るだけ
 		Step(2, 0, 1);
 		Play.Taps("ZoomAsari", "ItemAsari");
 		Play.AssertCleared(11);

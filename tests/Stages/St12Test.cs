@@ -7,7 +7,7 @@ public class St12Test
 	public void CuttingTheMemoWithMomosScissorsGivesTheAnswerThatOpensTheCheese()
 	{
 		Play.Start("st12");
-		Assert.False(Game.Find("ZoomCheese").collider.enabled);
+		Assert.False(Play.Hit("ZoomCheese"));
 		Game.Tap("Character_momo");
 		for (int i = 0; i < 5; i++) Game.Tap("WordsAdbance");
 		Play.Taps("WordsClose", "Gimmic_UpField", "ZoomMemo", "Itemsmemo", "BtnClose");
@@ -18,7 +18,7 @@ public class St12Test
 		Game.Type("とうふ");
 		Game.Tap("TenkeyOkBtn");
 		Game.Wait(1f);
-		Assert.False(Game.Find("ZoomCheese").collider.enabled);
+		Assert.False(Play.Hit("ZoomCheese"));
 		Game.Type("チーズ");
 		Play.Taps("TenkeyOkBtn", "BtnClose", "ZoomCheese", "ItemsCheese");
 		Play.AssertCleared(12);

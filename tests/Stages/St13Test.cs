@@ -7,7 +7,7 @@ public class St13Test
 	public void ThreeMemosOpenTheBoxAndTheTofuClearsWithAFullBox()
 	{
 		Play.Start("st13");
-		Assert.False(Game.Find("ZoomTofu").activeInHierarchy);
+		Assert.False(Play.Hit("ZoomTofu"));
 		Play.Taps("ZoomMemo1", "Itemsmemo1", "Character_momo", "WordsAdbance", "BtnClose2");
 		foreach (var dx in new[] { -200f, 200f, -200f }) Game.Swipe("Sand", dx);
 		Game.Wait(0.3f);
@@ -15,7 +15,7 @@ public class St13Test
 		Game.Type("さかな");
 		Game.Tap("BoxTenkeyOkBtn");
 		Game.Wait(1f);
-		Assert.False(Game.Find("ZoomTofu").collider.enabled);
+		Assert.False(Play.Hit("ZoomTofu"));
 		Game.Type("とうふ");
 		Play.Taps("BoxTenkeyOkBtn", "BoxTop", "ZoomTofu", "ItemsTofu");
 		Assert.Equal("これ以上は持てないわ", Singleton<SerifManager>.Instance.wordsText.text);

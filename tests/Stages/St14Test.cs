@@ -6,7 +6,7 @@ public class St14Test
 	public void TheStickBreaksTheRockAndTheGrillBakesThePotatoThatClears()
 	{
 		Play.Start("st14");
-		Assert.False(Game.Find("ZoomBornPoteto").activeInHierarchy);
+		Assert.False(Play.Hit("ZoomBornPoteto"));
 		for (int i = 0; i < 3; i++) { Game.Tap("BgLeavesShake1"); Game.Wait(1.2f); }
 		Play.Taps("FallStick", "ItemStick", "Gimmic_UpVillageRock", "UseItem1");
 		for (int i = 0; i < 4; i++) Game.Tap("VillageRock");
@@ -14,7 +14,7 @@ public class St14Test
 		Game.Type("いぬ");
 		Game.Tap("TenkeyOkBtn");
 		Game.Wait(1f);
-		Assert.False(Game.Find("KettleCover").collider.enabled);
+		Assert.False(Play.Hit("KettleCover"));
 		Game.Type("さかな");
 		Play.Taps("TenkeyOkBtn", "BtnClose", "KettleCover", "ZoomPoteto", "ItemsPoteto");
 		Play.Taps("Gimmic_UpGrill", "OpenGrill", "UseItem2", "SetPoteto", "CloseGrill", "OpenGrill", "ZoomBornPoteto", "ItemsBornPoteto");

@@ -6,12 +6,12 @@ public class St15Test
 	public void TheAnswerFreesTheTurtleThatLeavesTheWakameThatClears()
 	{
 		Play.Start("st15");
-		Assert.False(Game.Find("ItemWakame").activeInHierarchy);
+		Assert.False(Play.Hit("ItemWakame"));
 		Game.Tap("Gimmic_UpTenkey");
 		Game.Type("いか");
 		Game.Tap("TenkeyOkBtn");
 		Game.Wait(1f);
-		Assert.False(Game.Find("ZoomWakame").collider.enabled);
+		Assert.False(Play.Hit("ZoomWakame"));
 		Game.Type("かめ");
 		Game.Tap("TenkeyOkBtn");
 		Game.Wait(0.6f);

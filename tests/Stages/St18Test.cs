@@ -6,12 +6,12 @@ public class St18Test
 	public void TheRodWithItsNeedleFishesUpTheBoardThatClears()
 	{
 		Play.Start("st18");
-		Assert.False(Game.Find("GetBoard").activeInHierarchy);
+		Assert.False(Play.Hit("GetBoard"));
 		Game.Tap("Gimmic_UpTenkey");
 		Game.Type("うみ");
 		Game.Tap("TenkeyOkBtn");
 		Game.Wait(1f);
-		Assert.False(Game.Find("ItemBox").collider.enabled);
+		Assert.False(Play.Hit("ItemBox"));
 		Game.Type("ふね");
 		Play.Taps("TenkeyOkBtn", "BtnClose", "Gimmic_UpItemBox", "ItemBox", "ZoomSao", "GetSao", "BtnClose", "ZoomNeedle", "GetNeedle");
 		Play.Taps("UseItem1", "UseItem1", "UseItem2", "SetNeedle");	// 竿を開いて、針を付ける

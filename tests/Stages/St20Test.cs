@@ -6,12 +6,12 @@ public class St20Test
 	public void TheRiddlesDangoDropsTheCompassThatTheFishedNeedleCompletes()
 	{
 		Play.Start("st20");
-		Assert.False(Game.Find("GetCompass").activeInHierarchy);
+		Assert.False(Play.Hit("GetCompass"));
 		for (int i = 1; i <= 11; i++) { Game.Tap("WordsAdbance"); if (i == 3) Game.Wait(2.5f); }
 		Play.Taps("WordsClose", "Character_momo", "WordsAdbance", "WordsAdbance", "WordsAdbance", "WordsAdbance");
 		Game.Type("つき");
 		Game.Wait(1.2f);
-		Assert.False(Game.Find("Purse").activeInHierarchy);
+		Assert.False(Play.Hit("Purse"));
 		Game.Type("ほし");
 		Game.Wait(1.2f);
 		Play.Taps("Purse", "BtnClose2", "UseItem1", "Bird");
