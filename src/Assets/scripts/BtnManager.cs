@@ -152,6 +152,10 @@ public class BtnManager : Singleton<BtnManager>
     /// <param name="_serif">説明の台詞ウィンドウを出すか</param>
     public void GimmicAction(string _name, bool _serif)
     {
+        if (gimmicUpFlg)
+        {
+            gimmicUpObj.SetActive(false);
+        }
         gimmicUpObj = FindView(gimmicView, _name);
         gimmicUpObj.SetActive(true);
         gimmicUpFlg = true;
