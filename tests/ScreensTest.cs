@@ -111,12 +111,13 @@ public class ScreensTest
 			Assert.True(Game.Find(name).collider.enabled);
 			Assert.Equal(1f, Game.Get<tk2dSprite>(name).color.a);
 		}
+		var served = WWW.EscapeURL("『謎解き桃太郎 〜鬼ヶ島からの脱出〜』で鬼ヶ島からの脱出に挑戦中！");
 		Game.Tap("BtnTwitter");
 		Game.Wait(0.5f);
-		Assert.Equal("https://twitter.com/intent/tweet?&text=" + WWW.EscapeURL("『謎解き桃太郎 〜鬼ヶ島からの脱出〜』で鬼ヶ島からの脱出に挑戦中！"), Application.openedURLs.Last());
+		Assert.Equal("https://twitter.com/intent/tweet?&text=" + served, Application.openedURLs.Last());
 		Game.Tap("BtnLine");
 		Game.Wait(0.5f);
-		Assert.Equal("http://line.me/R/msg/text/?" + WWW.EscapeURL("『謎解き桃太郎 〜鬼ヶ島からの脱出〜』で鬼ヶ島からの脱出に挑戦中！"), Application.openedURLs.Last());
+		Assert.Equal("http://line.me/R/msg/text/?" + served, Application.openedURLs.Last());
 		Game.Tap("BtnHome");
 		Game.Wait(1f);
 		Assert.Equal("Title", Application.loadedLevelName);
