@@ -15,7 +15,7 @@ public static class Game
 	{
 		Engine.Reset(!keepPrefs);
 		Engine.Levels = Levels;
-		Engine.SceneBuilder = Scenes.Build;
+		Engine.SceneBuilder = name => { Scenes.Build(name); seen = Engine.Objects.Where(Visible).ToList(); };
 		if (log != null) Engine.Logged += log;
 		Application.persistentDataPath = System.IO.Directory.CreateTempSubdirectory("momotaro").FullName;
 		Engine.Load(scene);
@@ -43,6 +43,15 @@ public static class Game
 		if (Hit(g) && g.GetComponent<UIButton>() != null) g.SendMessage("OnClick");
 		Engine.Step();
 	}
+
+	/// <summary>Whether the player sees the object: active, its renderer on, its colour not transparent.</summary>
+	public static bool Visible(GameObject g)
+	{
+		var color = g.GetComponent<tk2dSprite>()?.color ?? g.GetComponent<UIWidget>()?.color;
+		return g.activeInHierarchy && g.renderer != null && g.renderer.enabled && (color?.a ?? 1) > 0;
+	}
+
+	static List<GameObject> seen = new List<GameObject>();
 
 	/// <summary>Whether NGUI's ray would hit the object: active, with an enabled collider.</summary>
 	public static bool Hit(GameObject g)
@@ -86,7 +95,8 @@ public static class Game
 		Engine.Step();
 	}
 
-	/// <summary>What the player sees: the scene, the conversation, the item box, what can be tapped, the labels.</summary>
+	/// <summary>What the player sees: the scene, the conversation, the item box, what can be tapped, the labels, and what appeared
+	/// or went out of sight since the last call (or since the scene's layout was built).</summary>
 	public static List<string> Shown()
 	{
 		var lines = new List<string> { "scene: " + Application.loadedLevelName };
@@ -100,6 +110,10 @@ public static class Game
 		var labels = Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<UILabel>())
 			.Where(l => l != null && l.enabled && l.color.a > 0 && l.text != "" && (serif == null || l != serif.wordsText));
 		lines.Add("text: " + string.Join(" / ", labels.Select(l => l.text.Replace("\n", " "))));
+		var visible = Engine.Objects.Where(Visible).ToList();
+		if (visible.Except(seen).Any()) lines.Add("shown: " + string.Join(", ", visible.Except(seen).Select(g => g.name)));
+		if (seen.Except(visible).Any()) lines.Add("hidden: " + string.Join(", ", seen.Except(visible).Select(g => g.name)));
+		seen = visible;
 		return lines;
 	}
 }

@@ -102,12 +102,15 @@ public static class Layout
 				}
 	}
 
+	/// <summary>A blank placeholder: nothing to tap unless the code turns its collider on.</summary>
 	static object Placeholder(Type type, string name)
 	{
-		if (type == typeof(GameObject)) return Art(Obj(name).AddComponent<tk2dSprite>()).gameObject;
 		if (type == typeof(Transform)) return Obj(name).transform;
+		if (type == typeof(GameObject)) return ((Component)Placeholder(typeof(tk2dSprite), name)).gameObject;
 		if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract) return null;
 		if (typeof(MonoBehaviour).IsAssignableFrom(type) && type.Assembly != typeof(GameObject).Assembly) return null;
-		return Art(Obj(name).AddComponent(type));
+		var c = Art(Obj(name).AddComponent(type));
+		if (c.collider != null) c.collider.enabled = false;
+		return c;
 	}
 }

@@ -15,8 +15,12 @@ public class NavigationTest
 	public void ArrowsChangeTheRoom()
 	{
 		var btn = Start();
+		Assert.DoesNotContain(Game.Shown(), l => l.StartsWith("can tap: ") && l.Contains("WordsClose"));
 		Game.Tap("RightArrow");
 		Assert.Equal(1, btn.stateNo);
+		var shown = Game.Shown();
+		Assert.Contains("shown: BgRoom1", shown);
+		Assert.Contains("hidden: BgRoom0", shown);
 		Assert.True(btn.stageState[1].activeSelf && !btn.stageState[0].activeSelf);
 		Game.Tap("LeftArrow");
 		Game.Tap("LeftArrow");
@@ -65,6 +69,9 @@ public class NavigationTest
 		var canTap = Game.Shown().Single(l => l.StartsWith("can tap: ")).Substring(9).Split(", ");
 		Assert.Contains("st1", canTap);
 		Assert.DoesNotContain("st2", canTap);
+		Assert.DoesNotContain("CloseBigBannerBtn", canTap);	// UIManager の空き参照（プレースホルダー）
+		Game.Tap("CloseBigBannerBtn");
+		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]

@@ -44,13 +44,14 @@ public class ScreensTest
 	[Fact]
 	public void StageSelectShowsTheStarOpensTheNextStageAndLoadsATappedOne()
 	{
-		PlayerPrefs.DeleteAll();
-		PlayerPrefs.SetString("ClearStage1", "Clear");
-		Play.Start("StageSelect", true);
-		Assert.True(Game.Find("ClearStar1").renderer.enabled);
-		Assert.False(Game.Find("ClearStar2").renderer.enabled);
-		Assert.True(Game.Find("st2").collider2D.enabled);
-		Assert.False(Game.Find("st3").collider2D.enabled);
+		Play.ClearStage1();
+		Game.Tap("btn_select");
+		Game.Wait(1f);
+		var shown = Game.Shown().Single(l => l.StartsWith("shown: ")).Substring(7).Split(", ");
+		Assert.Contains("ClearStar1", shown);
+		Assert.DoesNotContain("ClearStar2", shown);
+		Assert.True(Play.Hit("st2"));
+		Assert.False(Play.Hit("st3"));
 		Game.Tap("st2");
 		Game.Wait(1f);
 		Assert.Equal("st2", Application.loadedLevelName);

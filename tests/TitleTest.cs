@@ -19,6 +19,9 @@ public class TitleTest
 		Assert.True(Play.Posted("app/clear_update.php", "myHash=" + PlayerPrefs.GetInt("myHash")));
 		for (int i = 0; i < 3; i++) Assert.True(File.Exists(Application.persistentDataPath + "/SSName" + i + ".png"));
 		Assert.Contains("Music タイトル・オープニング", Play.Log);
+		int hash = PlayerPrefs.GetInt("myHash");
+		Play.Start("Title");	// 別の端末に新しくインストール
+		Assert.NotEqual(hash, PlayerPrefs.GetInt("myHash"));
 	}
 
 	[Fact]

@@ -42,9 +42,9 @@ public static partial class Scenes
 		serif.character = Widget<UISprite>("Character", serif.words);
 		serif.character.spriteName = "chara_serifu_momo_1";
 		serif.adbanceMark = Widget<UISprite>("AdbanceMark", serif.words);
-		btn.wordsClose = Sprite("WordsClose", null, null, false, true).gameObject;
-		btn.wordsAdbance = Sprite("WordsAdbance", null, null, false, true).gameObject;
-		btn.wordsCollider = Sprite("WordsCollider").gameObject;
+		btn.wordsClose = Sprite("WordsClose", null, serif.words, false, true).gameObject;
+		btn.wordsAdbance = Sprite("WordsAdbance", null, serif.words, false, true).gameObject;
+		btn.wordsCollider = Sprite("WordsCollider", null, serif.words).gameObject;
 
 		// 移動・閉じる・メニュー
 		btn.btn = new[] { Sprite("LeftArrow"), Sprite("RightArrow"), Sprite("BtnClose", null, null, false, true), Sprite("BtnMenu"), Sprite("BtnClose2", null, null, false, true) }.Select(s => s.gameObject).ToArray();
@@ -54,6 +54,7 @@ public static partial class Scenes
 		Sprite("BtnShowTwitterUI");
 		Set(btn, "defence", Sprite("Defence", null, null, false).gameObject);
 		btn.stageState = Enumerable.Range(0, 4).Select(i => Obj("Room" + i, null, i == 0)).ToArray();
+		foreach (var room in btn.stageState) Sprite("Bg" + room.name, null, room);
 		var itemUp = Obj("ItemUp", null, false);
 		Set(btn, "itemUp", itemUp);
 		Set(btn, "itemUpSprite", Sprite("ItemUpSprite", null, itemUp));
@@ -124,7 +125,7 @@ public static partial class Scenes
 	/// <summary>The stage's items: "Item0", "Item1", … carrying these sprite names, as ItemManager.ItemGet finds them.</summary>
 	static void Items(params string[] sprites)
 	{
-		for (int i = 0; i < sprites.Length; i++) Sprite("Item" + i, sprites[i]);
+		for (int i = 0; i < sprites.Length; i++) UnityEngine.Object.Destroy(Sprite("Item" + i, sprites[i]).collider);
 	}
 
 	/// <summary>The common tenkey in its zoom view UpTenkey: up/down buttons, digits and lamps, the OK button, and the answer.</summary>
@@ -135,6 +136,7 @@ public static partial class Scenes
 		Set(gm, "tenkeyDownBtn", Sprites("TenkeyBtnDown", answer.Length, view));
 		Set(gm, "tenkeyNumber", Sprites("TenkeyNumber", answer.Length, view));
 		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, view));
+		foreach (var lamp in Get<tk2dSprite[]>(gm, "tenkeyLamp")) lamp.Hide();
 		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn", null, view));
 		Set(gm, "tapTenkeyCount", new int[answer.Length]);
 		Set(gm, "tenkeyAnswer", answer);

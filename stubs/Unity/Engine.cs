@@ -31,7 +31,7 @@ namespace UnityEngine
 		public static readonly List<string> Errors = new List<string>();
 		public static event Action<string> Logged;
 
-		/// <summary>Forgets everything: objects, routines, logs and, unless kept, the prefs (a fresh start of the app).</summary>
+		/// <summary>Forgets everything: objects, routines, logs and, unless kept, the prefs (a fresh start of the app); reseeds Random.</summary>
 		public static void Reset(bool prefs = true)
 		{
 			if (prefs) PlayerPrefs.DeleteAll();
@@ -39,7 +39,7 @@ namespace UnityEngine
 			Logged = null;
 			objects.Clear(); routines.Clear(); invokes.Clear(); Errors.Clear();
 			pendingLevel = null; Time.time = 0; Input.Release(); Input.acceleration = Vector3.zero;
-			Application.openedURLs.Clear(); Random.seed = 0;
+			Application.openedURLs.Clear(); Random.seed = unchecked((int)DateTime.Now.Ticks);	// Unity seeds it from the clock at startup
 		}
 
 		/// <summary>Loads a scene at once, as the engine does at start and at the end of a frame.</summary>
