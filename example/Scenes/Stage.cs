@@ -84,6 +84,7 @@ public static partial class Scenes
 		ui.clearBtns[1].Disable();
 		ui.CloseBigBannerBtn = Sprite("CloseBigBannerBtn", null, joint).gameObject;
 		ui.inductionIcon = new[] { Sprite("InductIcon0", null, induction), Sprite("InductIcon1", null, induction) };
+		foreach (var icon in ui.inductionIcon) icon.Disable();
 		ui.askBtn = new[] { Widget<UISprite>("GoToLink"), Widget<UISprite>("NoThank") };
 		ui.iconURL = Enumerable.Range(0, 4).Select(i => "http://ads.example/momo/app" + i + ".html").ToArray();
 		ui.clearRateBtn = Sprite("ClearRateBtn", "mater_btn");
@@ -128,6 +129,22 @@ public static partial class Scenes
 		for (int i = 0; i < sprites.Length; i++) UnityEngine.Object.Destroy(Sprite("Item" + i, sprites[i]).collider);
 	}
 
+	/// <summary>A tenkey's lamps (wrong, right), out of sight until an answer lights one.</summary>
+	static tk2dSprite[] Lamps(GameObject view)
+	{
+		var lamps = Sprites("TenkeyLamp", 2, view);
+		foreach (var lamp in lamps) lamp.Disable();
+		return lamps;
+	}
+
+	/// <summary>Art that the code fades in: transparent at the start, nothing to tap.</summary>
+	static tk2dSprite FadesIn(tk2dSprite s)
+	{
+		s.InVisible();
+		s.InVailCollider();
+		return s;
+	}
+
 	/// <summary>The common tenkey in its zoom view UpTenkey: up/down buttons, digits and lamps, the OK button, and the answer.</summary>
 	static void Tenkey(GameManager gm, params int[] answer)
 	{
@@ -135,8 +152,7 @@ public static partial class Scenes
 		Set(gm, "tenkeyUpBtn", Sprites("TenkeyBtnUp", answer.Length, view));
 		Set(gm, "tenkeyDownBtn", Sprites("TenkeyBtnDown", answer.Length, view));
 		Set(gm, "tenkeyNumber", Sprites("TenkeyNumber", answer.Length, view));
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, view));
-		foreach (var lamp in Get<tk2dSprite[]>(gm, "tenkeyLamp")) lamp.Hide();
+		Set(gm, "tenkeyLamp", Lamps(view));
 		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn", null, view));
 		Set(gm, "tapTenkeyCount", new int[answer.Length]);
 		Set(gm, "tenkeyAnswer", answer);

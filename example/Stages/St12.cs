@@ -20,7 +20,7 @@ public static partial class Scenes
 		Set(gm, "judgeRange", 100f);
 		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
 		var tenkey = View("UpTenkey");
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, tenkey));
+		Set(gm, "tenkeyLamp", Lamps(tenkey));
 		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn", null, tenkey));
 		Set(gm, "answer", new[] { "ちーず", "チーズ" });
 		// 蓋の下のチーズ：正解で触れる

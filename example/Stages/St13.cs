@@ -21,7 +21,7 @@ public static partial class Scenes
 		Set(gm, "enableSetCount", 2);	// メモ三枚で入力できる
 		Sprite("Gimmic_UpBoxTenkey");
 		var box = View("UpBoxTenkey");
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, box));
+		Set(gm, "tenkeyLamp", Lamps(box));
 		Set(gm, "tenkeyOkBtn", Sprite("BoxTenkeyOkBtn", null, box));
 		Set(gm, "answer", new[] { "とうふ", "豆腐" });
 		var boxTop = Sprite("BoxTop", null, box);

@@ -37,7 +37,7 @@ public static partial class Scenes
 		// お釜の言葉の鍵：正解で蓋が外せて芋
 		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
 		var tenkey = View("UpTenkey");
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, tenkey));
+		Set(gm, "tenkeyLamp", Lamps(tenkey));
 		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn", null, tenkey));
 		Set(gm, "answer", new[] { "さかな", "魚" });
 		var cover = Sprite("KettleCover");

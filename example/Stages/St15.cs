@@ -22,7 +22,7 @@ public static partial class Scenes
 		Sprite("ItemWakame", null, ItemView("st15_wakame"));
 		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
 		var tenkey = View("UpTenkey");
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, tenkey));
+		Set(gm, "tenkeyLamp", Lamps(tenkey));
 		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn", null, tenkey));
 		Set(gm, "answer", new[] { "かめ", "カメ" });
 	}

@@ -7,8 +7,8 @@ public static partial class Scenes
 	static void St16(Stage16 gm)
 	{
 		Items("st16_ink", "st16_leaves_ss", "st16_sango", "st16_rope");
-		// 開始の会話で現れる金ちゃんと浦子（会話を閉じると消える）
-		Set(gm, "bgAppeartkin", Sprite("BgAppearKin"));
+		// 開始の会話で現れる金ちゃん（絵のアニメーション）と浦子（会話を閉じると消える）
+		Set(gm, "bgAppeartkin", FadesIn(Sprite("BgAppearKin")));
 		Set(gm, "bgAppeartUra", Sprite("BgAppearUra"));
 		Sprite("Character_ura");
 		Set(gm, "zoomSango", Sprite("BgSango", "st16_sango"));

@@ -24,7 +24,7 @@ public static partial class Scenes
 		var tenkey = View("UpTenkey");
 		Set(gm, "tenkeyBtn", Sprites("TenkeyBtn", 3, tenkey));
 		Set(gm, "tenkeyColor", Sprites("TenkeyColor", 3, tenkey));
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, tenkey));
+		Set(gm, "tenkeyLamp", Lamps(tenkey));
 		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn", null, tenkey));
 		Set(gm, "tapTenkeyCount", new int[3]);
 		Set(gm, "tenkeyAnswer", new[] { 3, 1, 4 });

@@ -19,7 +19,7 @@ public static partial class Scenes
 		// 言葉の鍵：正解で竿箱が開けられる
 		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
 		var tenkey = View("UpTenkey");
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, tenkey));
+		Set(gm, "tenkeyLamp", Lamps(tenkey));
 		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn", null, tenkey));
 		Set(gm, "answer", new[] { "ふね", "船" });
 		Sprite("Gimmic_UpItemBox");

@@ -25,7 +25,7 @@ public static partial class Scenes
 		Sprite("SetCompassBase", null, needleView);
 		// なぞなぞ：答えを入力すると巾着、開けるときびだんご
 		View("UpTenkey");
-		Set(gm, "answer", new[] { "ほし", "星" });
+		Set(gm, "answer", new[] { "せいざ", "星座" });
 		Singleton<UIManager>.Instance.playerInput.onSubmit = gm.GetInputText;
 		Set(gm, "bgPurse", Sprite("BgPurse", "st20_purse"));
 		Sprite("Purse", null, ItemView("st20_purse"));

@@ -13,7 +13,9 @@ public static partial class Scenes
 		View("UpTreeBoard");
 		Set(gm, "upTreeCollider", Sprite("Gimmic_UpTree").gameObject);
 		// 木のアップ: 斧で叩く欠片
-		Set(gm, "treeFlack", Sprites("TreeFlake", 4, View("UpTree")));
+		var flakes = Sprites("TreeFlake", 4, View("UpTree"));
+		foreach (var flake in flakes) flake.InVisible();	// 叩くと一瞬見える
+		Set(gm, "treeFlack", flakes);
 		Set(gm, "answer", new[] { 2, 0, 3, 1, 2 });
 		var anime = new[] { Sprite("AnimeTree0", null, null, false), Sprite("AnimeTree1", null, null, false) };
 		Set(gm, "animeTree", anime);

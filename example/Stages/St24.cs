@@ -13,13 +13,16 @@ public static partial class Scenes
 		var stick = Sprite("SetStick", null, View("UpWay"));
 		stick.Hide();
 		Set(gm, "setStick", stick);
+		var bgStick = Sprite("BgStick", "st24_stick");	// 道にはめた棒（部屋の絵）
+		bgStick.Disable();
+		Set(gm, "bgStick", bgStick);
 		// 川のアップ: テンキー(正解で消える)と碇
 		Sprite("Gimmic_UpRiver");
 		var river = View("UpRiver");
 		var pad = Sprite("TenkeyPanel", null, river);
 		Set(gm, "tenkeySS", pad);
 		Set(gm, "tenkeyBtn", Sprites("Tenkeybtn", 10, pad.gameObject));
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, river));
+		Set(gm, "tenkeyLamp", Lamps(river));
 		Set(gm, "tenkeyAnswer", new[] { 3, 1, 4, 1, 5 });
 		var ancher = Sprite("ZoomAncher", null, river);
 		ancher.InVailCollider();

@@ -18,7 +18,7 @@ public static partial class Scenes
 		boxTop.InVailCollider(); zoomPowder.InVailCollider();
 		Set(gm, "boxTop", boxTop);
 		Set(gm, "zoomPowder", zoomPowder);
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, box));
+		Set(gm, "tenkeyLamp", Lamps(box));
 		Set(gm, "zoomWatering", Sprite("ZoomWatering", "st28_watering_2"));
 		Sprite("Gimmic_UpField");
 		var field = View("UpField");
@@ -26,6 +26,9 @@ public static partial class Scenes
 		var zoomKaki = Sprite("ZoomKaki", "st27_kaki", field);
 		zoomKaki.InVisible(); zoomKaki.InVailCollider();
 		Set(gm, "zoomKaki", zoomKaki);
+		Set(gm, "kakiTree", FadesIn(Sprite("KakiTree", null, field)));
+		Set(gm, "bgKakoTree", FadesIn(Sprite("BgKakiTree")));
+		Set(gm, "bgKaki", FadesIn(Sprite("BgKaki", "st27_kaki")));
 		Sprite("ItemWatering", null, ItemView("st28_watering_2"));
 		Sprite("ItemPowder", null, ItemView("st27_powder"));
 		Sprite("ItemKaki", null, ItemView("st27_kaki"));

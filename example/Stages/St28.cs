@@ -13,7 +13,7 @@ public static partial class Scenes
 		Set(gm, "clockBtn", Sprites("ClockBtn", 3, clock));
 		Set(gm, "clockNeedle", Sprites("ClockNeedle", 3, clock));
 		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn", null, clock));
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, clock));
+		Set(gm, "tenkeyLamp", Lamps(clock));
 		var grill = Sprite("OpenGrill");
 		grill.InVailCollider();
 		var grillOpen = Sprite("CloseGrill", null, null, false).gameObject;
@@ -25,6 +25,10 @@ public static partial class Scenes
 		Sprite("Gimmic_UpGrass");
 		var grass = View("UpGrass");
 		Sprite("GreenGrass", null, grass);
+		Set(gm, "grass", FadesIn(Sprite("Grass", null, grass)));
+		Set(gm, "flower", FadesIn(Sprite("Flower", null, grass)));
+		Set(gm, "been", FadesIn(Sprite("Been", null, grass)));
+		Set(gm, "bgFlower", FadesIn(Sprite("BgFlower")));
 		var been = Add<st28BeenAnime>("BeenAnime", grass);
 		been.gameObject.AddComponent<Animation>();
 		Set(been, "beenHoney", Sprites("BeenHoney", 3, been.gameObject));

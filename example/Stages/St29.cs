@@ -25,7 +25,7 @@ public static partial class Scenes
 		Set(gm, "setFurui", setFurui);
 		Set(gm, "onFuruiSand", onSand);
 		Set(gm, "zoomKey", keys);
-		Set(gm, "shining", Sprites("Shining", 2));
+		Set(gm, "shining", System.Array.ConvertAll(Sprites("Shining", 2), FadesIn));
 		for (int i = 0; i < 3; i++) Sprite("ItemKey" + i, null, ItemView("st29_key_" + (i + 1)));
 		// 鍵穴のアップ: 三つの鍵穴とランプ
 		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
@@ -33,7 +33,7 @@ public static partial class Scenes
 		var setKeys = Sprites("SetKey", 3, lockUp);
 		foreach (var k in setKeys) k.Hide();
 		Set(gm, "setkey", setKeys);
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, lockUp));
+		Set(gm, "tenkeyLamp", Lamps(lockUp));
 		Set(gm, "zoomCookie", Sprite("ZoomCookie", "st29_cookie", null, false));
 		Sprite("ItemCookie", null, ItemView("st29_cookie"));
 	}

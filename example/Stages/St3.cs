@@ -10,6 +10,8 @@ public static partial class Scenes
 		Set(gm, "bgMatch", Sprite("ZoomMatch"));
 		Set(gm, "zoomMatch", Sprite("Itemmatch", null, ItemView("match")));
 		Sprite("OnFire");
+		Set(gm, "fire", FadesIn(Sprite("Fire")));
+		Set(gm, "hintNumber", FadesIn(Sprite("HintNumber")));
 		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
 		Tenkey(gm, 3, 8, 1);
 		var cover = Sprite("KettleCover");

@@ -16,7 +16,7 @@ public static partial class Scenes
 		Set(gm, "angle", new[] { 0f, -90f, -180f, -270f });
 		Set(gm, "answer", new[] { 2, 0, 3, 1 });
 		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn", null, tenkey));
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, tenkey));
+		Set(gm, "tenkeyLamp", Lamps(tenkey));
 		var cover = Sprite("KettleCover");
 		var corn = Sprite("ZoomCorn");
 		cover.InVailCollider();

@@ -9,6 +9,7 @@ public static partial class Scenes
 		Items("shell_yellow", "shell_white", "shell_pink", "hotate");
 		Set(gm, "enableSetCount", 2);
 		Set(gm, "answer", new[] { "ほたて", "ホタテ" });
+		Set(gm, "bgAppeartUra", FadesIn(Sprite("BgAppearUra")));	// 開始の会話で現れる（絵のアニメーション）
 		Set(gm, "bgYellowShell", Sprite("ZoomYellowShell"));
 		Set(gm, "zoomYellowShell", Sprite("Itemshell_Yellow", null, ItemView("shell_yellow")));
 		Set(gm, "zoomWhiteShell", Sprite("ZoomWhiteShell"));
@@ -20,7 +21,7 @@ public static partial class Scenes
 		var box = View("UpBoxTenkey");
 		foreach (var name in new[] { "SetYellowShell", "SetWhitekShell", "SetPinkShell" }) Sprite(name, null, box).Hide();
 		Set(gm, "tenkeyOkBtn", Sprite("BoxTenkeyOkBtn", null, box));
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, box));
+		Set(gm, "tenkeyLamp", Lamps(box));
 		var top = Sprite("BoxTop", null, box);
 		var hotate = Sprite("ZoomHotate", null, box);
 		top.InVailCollider();

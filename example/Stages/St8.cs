@@ -22,7 +22,7 @@ public static partial class Scenes
 		Set(gm, "tenkeySS", Sprite("Gimmic_UpTenkey"));
 		var tenkey = View("UpTenkey");
 		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn", null, tenkey));
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, tenkey));
+		Set(gm, "tenkeyLamp", Lamps(tenkey));
 		var grill = Sprite("OpenGrill").gameObject;
 		grill.InVailCollider();
 		Set(gm, "openCoverCollider", grill);

@@ -17,7 +17,7 @@ public static partial class Scenes
 		Set(gm, "tapTenkeyCount", new int[4]);
 		Set(gm, "tenkeyAnswer", new[] { 3, 1, 4, 2 });
 		Set(gm, "tenkeyOkBtn", Sprite("TenkeyOkBtn", null, tenkey));
-		Set(gm, "tenkeyLamp", Sprites("TenkeyLamp", 2, tenkey));
+		Set(gm, "tenkeyLamp", Lamps(tenkey));
 		// 瓶のアップ: ふたと瓶
 		Sprite("Gimmic_UpBottle");
 		var bottleView = View("UpBottle");

@@ -9,10 +9,10 @@ public class St20Test
 		Assert.False(Play.Hit("GetCompass"));
 		for (int i = 1; i <= 11; i++) { Game.Tap("WordsAdbance"); if (i == 3) Game.Wait(2.5f); }
 		Play.Taps("WordsClose", "Character_momo", "WordsAdbance", "WordsAdbance", "WordsAdbance", "WordsAdbance");
-		Game.Type("つき");
+		Game.Type("ほし");
 		Game.Wait(1.2f);
 		Assert.False(Play.Hit("Purse"));
-		Game.Type("ほし");
+		Game.Type("せいざ");	// 座っているのに空にあるもの
 		Game.Wait(1.2f);
 		Play.Taps("Purse", "BtnClose2", "UseItem1", "Bird");
 		Game.Wait(2.2f);
