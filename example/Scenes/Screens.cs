@@ -45,7 +45,7 @@ public static partial class Scenes
 		{
 			var st = Sprite("st" + i, null, null, true, true);
 			if (i > 1) st.Invaild();
-			Sprite("ClearStar" + i).Hide();
+			Sprite("ClearStar" + i).Disable();
 		}
 	}
 
