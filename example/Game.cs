@@ -111,8 +111,10 @@ public static class Game
 			.Where(l => l != null && l.enabled && l.color.a > 0 && l.text != "" && (serif == null || l != serif.wordsText));
 		lines.Add("text: " + string.Join(" / ", labels.Select(l => l.text.Replace("\n", " "))));
 		var visible = Engine.Objects.Where(Visible).ToList();
-		if (visible.Except(seen).Any()) lines.Add("shown: " + string.Join(", ", visible.Except(seen).Select(g => g.name)));
-		if (seen.Except(visible).Any()) lines.Add("hidden: " + string.Join(", ", seen.Except(visible).Select(g => g.name)));
+		var shown = visible.Except(seen).ToList();
+		var hidden = seen.Except(visible).ToList();
+		if (shown.Any()) lines.Add("shown: " + string.Join(", ", shown.Select(g => g.name)));
+		if (hidden.Any()) lines.Add("hidden: " + string.Join(", ", hidden.Select(g => g.name)));
 		seen = visible;
 		return lines;
 	}

@@ -58,11 +58,7 @@ public static partial class Scenes
 		Set(ed, "clearTexts", new[] { Sprite("ClearText0", "ed_font_0"), Sprite("ClearText1", "ed_font_1") });
 		Set(ed, "socialBtns", new[] { Share(Sprite("BtnTwitter"), Social.SNSType.Twitter), Share(Sprite("BtnLine"), Social.SNSType.LINE) });
 		Set(ed, "bottomButtons", new[] { Sprite("BtnHome"), Sprite("BtnSelect") });
-		foreach (var s in new[] { "clearTexts", "socialBtns", "bottomButtons" }.SelectMany(f => Get<tk2dSprite[]>(ed, f)))
-		{
-			s.InVisible();
-			s.InVailCollider();
-		}
+		foreach (var s in new[] { "clearTexts", "socialBtns", "bottomButtons" }.SelectMany(f => Get<tk2dSprite[]>(ed, f))) FadesIn(s);
 		var text = Sprite("EdText");
 		text.InVisible();
 		Set(ed, "textImage", text);

@@ -18,10 +18,7 @@ public static partial class Scenes
 		var bg = Sprite("BgAsari", "st11_asari");
 		bg.InVisible();
 		Set(gm, "bgAsari", bg);
-		var zoom = Sprite("ZoomAsari", "st11_asari", stone);
-		zoom.InVisible();
-		zoom.InVailCollider();
-		Set(gm, "zoomAsari", zoom);
+		Set(gm, "zoomAsari", FadesIn(Sprite("ZoomAsari", "st11_asari", stone)));
 		Sprite("ItemAsari", null, ItemView("st11_asari"));
 	}
 }

@@ -16,10 +16,7 @@ public static partial class Scenes
 		var uraSao = Sprite("UraSao", "st18_sao");
 		uraSao.Hide();
 		Set(gm, "uraSao", uraSao);
-		var needle = Sprite("ZoomCompassNeedle", "st20_needle");
-		needle.InVisible();
-		needle.InVailCollider();
-		Set(gm, "zoomCompassNeedle", needle);
+		Set(gm, "zoomCompassNeedle", FadesIn(Sprite("ZoomCompassNeedle", "st20_needle")));
 		var needleView = ItemView("st20_needle");
 		Sprite("GetCompassNeedle", null, needleView);
 		Sprite("SetCompassBase", null, needleView);

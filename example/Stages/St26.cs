@@ -21,10 +21,9 @@ public static partial class Scenes
 		Set(gm, "zoomFireWood", zoomWood);
 		Set(gm, "bgCutSlit", slits);
 		var bgCarrot = Sprite("BgCarrot", "st26_carrots");
-		var zoomCarrot = Sprite("ZoomCarrot", "st26_carrots", stamp);
-		bgCarrot.InVisible(); zoomCarrot.InVisible(); zoomCarrot.InVailCollider();
+		bgCarrot.InVisible();
 		Set(gm, "bgCarrot", bgCarrot);
-		Set(gm, "zoomCarrot", zoomCarrot);
+		Set(gm, "zoomCarrot", FadesIn(Sprite("ZoomCarrot", "st26_carrots", stamp)));
 		Sprite("ItemCarrot", null, ItemView("st26_carrots"));
 	}
 }

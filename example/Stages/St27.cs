@@ -23,9 +23,7 @@ public static partial class Scenes
 		Sprite("Gimmic_UpField");
 		var field = View("UpField");
 		Sprite("Seeding", null, field);
-		var zoomKaki = Sprite("ZoomKaki", "st27_kaki", field);
-		zoomKaki.InVisible(); zoomKaki.InVailCollider();
-		Set(gm, "zoomKaki", zoomKaki);
+		Set(gm, "zoomKaki", FadesIn(Sprite("ZoomKaki", "st27_kaki", field)));
 		Set(gm, "kakiTree", FadesIn(Sprite("KakiTree", null, field)));
 		Set(gm, "bgKakoTree", FadesIn(Sprite("BgKakiTree")));
 		Set(gm, "bgKaki", FadesIn(Sprite("BgKaki", "st27_kaki")));
