@@ -39,7 +39,7 @@ public class TitleTest
 	}
 
 	[Fact]
-	public void WithTheServerDownTheTitleStillComesUp()
+	public void WithTheServerDownOrASettingLeftOutTheTitleStillComesUp()
 	{
 		Play.Server();
 		var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -53,9 +53,22 @@ public class TitleTest
 			Game.Start("Title");
 		}
 		finally { HttpClient.DefaultProxy = proxy; }
-		Assert.Contains(Engine.Errors, e => e.Contains("LoadingXml") || e.Contains("HttpRequestException"));
+		Assert.Empty(Engine.Errors);
 		Assert.Equal("102", PlayerPrefs.GetString("version"));
 		Assert.False(PlayerPrefs.HasKey("adEnable"));
 		Assert.True(PlayerPrefs.HasKey("myHash"));
+
+		var settings = Path.Combine(System.AppContext.BaseDirectory, "settings.xml");
+		var xml = File.ReadAllText(settings);
+		File.WriteAllText(settings, xml.Replace("<actadpackage>example.momotaro.other</actadpackage>", ""));
+		try
+		{
+			Play.Start("Title");
+		}
+		finally { File.WriteAllText(settings, xml); }
+		Assert.Empty(Engine.Errors);
+		Assert.False(PlayerPrefs.HasKey("actadPackage"));
+		Assert.Equal("adon", PlayerPrefs.GetString("adEnable"));
+		Assert.Equal("http://store.example/apps/momotaro", PlayerPrefs.GetString("reviewurl"));
 	}
 }

@@ -3,7 +3,7 @@ using static Layout;
 
 public static partial class Scenes
 {
-	// st27: 箱の文字を入力して粉を手に入れ、畑に撒くと柿の木が育つ(ジョウロはst28のもの)
+	// st27: 箱の文字を入力して粉を手に入れ、畑に撒いてジョウロ(st28のもの)で水をやると柿の木が育つ
 	static void St27(Stage27 gm)
 	{
 		Items("st28_watering_2", "st27_powder", "st27_kaki");

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using UnityEngine;
 
@@ -27,58 +28,99 @@ public class LoadXml : MonoBehaviour
 		this.doc = new XmlDocument();
 		XmlReaderSettings settings = new XmlReaderSettings();
 		settings.ProhibitDtd = true;
-		using (XmlReader reader = XmlReader.Create(this.XMLFilePath, settings))
+		try
 		{
-			this.doc.Load(reader);
+			using (XmlReader reader = XmlReader.Create(this.XMLFilePath, settings))
+			{
+				this.doc.Load(reader);
+			}
+		}
+		catch (System.Exception ex)
+		{
+			Debug.LogWarning("LoadXml==" + ex.Message);
+			return;
 		}
 		this.nodeListtext = this.doc.SelectNodes("settings/actadrate");
-		if (int.TryParse(this.nodeListtext[0].InnerText, out this.actadrate))
+		if (this.nodeListtext.Count > 0 && int.TryParse(this.nodeListtext[0].InnerText, out this.actadrate))
 		{
 			PlayerPrefs.SetInt("actadrate", this.actadrate);
 		}
 		this.nodeListtext = this.doc.SelectNodes("settings/actadpackage");
-		PlayerPrefs.SetString("actadPackage", this.nodeListtext[0].InnerText);
+		if (this.nodeListtext.Count > 0)
+		{
+			PlayerPrefs.SetString("actadPackage", this.nodeListtext[0].InnerText);
+		}
 		this.nodeListtext = this.doc.SelectNodes("settings/bignendrate");
-		if (int.TryParse(this.nodeListtext[0].InnerText, out this.bignendrate))
+		if (this.nodeListtext.Count > 0 && int.TryParse(this.nodeListtext[0].InnerText, out this.bignendrate))
 		{
 			PlayerPrefs.SetInt("bignendrate", this.bignendrate);
 		}
 		this.nodeListtext = this.doc.SelectNodes("settings/reviewdisp");
-		if (int.TryParse(this.nodeListtext[0].InnerText, out this.reviewdisp))
+		if (this.nodeListtext.Count > 0 && int.TryParse(this.nodeListtext[0].InnerText, out this.reviewdisp))
 		{
 			PlayerPrefs.SetInt("reviewdisp", this.reviewdisp);
 		}
 		this.nodeListtext = this.doc.SelectNodes("settings/adenable");
-		PlayerPrefs.SetString("adEnable", this.nodeListtext[0].InnerText);
+		if (this.nodeListtext.Count > 0)
+		{
+			PlayerPrefs.SetString("adEnable", this.nodeListtext[0].InnerText);
+		}
 		this.nodeListtext = this.doc.SelectNodes("settings/bannermode");
-		PlayerPrefs.SetString("BannerMode", this.nodeListtext[0].InnerText);
+		if (this.nodeListtext.Count > 0)
+		{
+			PlayerPrefs.SetString("BannerMode", this.nodeListtext[0].InnerText);
+		}
 		this.nodeListtext = this.doc.SelectNodes("settings/bannermode1");
-		PlayerPrefs.SetString("BannerMode1", this.nodeListtext[0].InnerText);
+		if (this.nodeListtext.Count > 0)
+		{
+			PlayerPrefs.SetString("BannerMode1", this.nodeListtext[0].InnerText);
+		}
 		this.nodeListtext = this.doc.SelectNodes("settings/bannermode2");
-		PlayerPrefs.SetString("BannerMode2", this.nodeListtext[0].InnerText);
+		if (this.nodeListtext.Count > 0)
+		{
+			PlayerPrefs.SetString("BannerMode2", this.nodeListtext[0].InnerText);
+		}
 		this.nodeListtext = this.doc.SelectNodes("settings/bigbannermode");
-		PlayerPrefs.SetString("BigBannerMode", this.nodeListtext[0].InnerText);
+		if (this.nodeListtext.Count > 0)
+		{
+			PlayerPrefs.SetString("BigBannerMode", this.nodeListtext[0].InnerText);
+		}
 		this.nodeListtext = this.doc.SelectNodes("settings/iconadmode");
-		PlayerPrefs.SetString("IconadMode", this.nodeListtext[0].InnerText);
+		if (this.nodeListtext.Count > 0)
+		{
+			PlayerPrefs.SetString("IconadMode", this.nodeListtext[0].InnerText);
+		}
 		this.nodeListtext = this.doc.SelectNodes("settings/wallmode");
-		PlayerPrefs.SetString("WallMode", this.nodeListtext[0].InnerText);
+		if (this.nodeListtext.Count > 0)
+		{
+			PlayerPrefs.SetString("WallMode", this.nodeListtext[0].InnerText);
+		}
 		this.nodeListtext = this.doc.SelectNodes("settings/onpausead");
-		PlayerPrefs.SetString("onPauseAdmode", this.nodeListtext[0].InnerText);
+		if (this.nodeListtext.Count > 0)
+		{
+			PlayerPrefs.SetString("onPauseAdmode", this.nodeListtext[0].InnerText);
+		}
 		this.nodeListtext = this.doc.SelectNodes("settings/toolpos");
-		if (int.TryParse(this.nodeListtext[0].InnerText, out this.toolpos))
+		if (this.nodeListtext.Count > 0 && int.TryParse(this.nodeListtext[0].InnerText, out this.toolpos))
 		{
 			PlayerPrefs.SetInt("ToolPos", this.toolpos);
 		}
 		this.nodeListtext = this.doc.SelectNodes("settings/jointwaittime");
-		if (double.TryParse(this.nodeListtext[0].InnerText, out this.jointwaittime))
+		if (this.nodeListtext.Count > 0 && double.TryParse(this.nodeListtext[0].InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out this.jointwaittime))
 		{
 			float value = (float)this.jointwaittime;
 			PlayerPrefs.SetFloat("jointwaittime", value);
 		}
 		this.nodeListtext = this.doc.SelectNodes("settings/lineurl");
-		PlayerPrefs.SetString("lineurl", this.nodeListtext[0].InnerText);
+		if (this.nodeListtext.Count > 0)
+		{
+			PlayerPrefs.SetString("lineurl", this.nodeListtext[0].InnerText);
+		}
 		this.nodeListtext = this.doc.SelectNodes("settings/reviewurl");
-		PlayerPrefs.SetString("reviewurl", this.nodeListtext[0].InnerText);
+		if (this.nodeListtext.Count > 0)
+		{
+			PlayerPrefs.SetString("reviewurl", this.nodeListtext[0].InnerText);
+		}
 		Debug.Log("actadrate=" + PlayerPrefs.GetInt("actadrate"));
 		Debug.Log("actadPackage=" + PlayerPrefs.GetString("actadPackage"));
 		Debug.Log("bignendrate=" + PlayerPrefs.GetInt("bignendrate"));
@@ -86,7 +128,7 @@ public class LoadXml : MonoBehaviour
 		Debug.Log("reviewurl=" + PlayerPrefs.GetString("reviewurl"));
 		Debug.Log("adEnable=" + PlayerPrefs.GetString("adEnable"));
 		Debug.Log("WallMode=" + PlayerPrefs.GetString("WallMode"));
-		Debug.Log("IconAdMode=" + PlayerPrefs.GetString("IconAdMode"));
+		Debug.Log("IconAdMode=" + PlayerPrefs.GetString("IconadMode"));
 		Debug.Log("BannerMode=" + PlayerPrefs.GetString("BannerMode"));
 		Debug.Log("BannerMode1=" + PlayerPrefs.GetString("BannerMode1"));
 		Debug.Log("BannerMode2=" + PlayerPrefs.GetString("BannerMode2"));

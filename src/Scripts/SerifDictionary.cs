@@ -490,7 +490,7 @@ public class SerifDictionary : Singleton<SerifDictionary>
         serifManager.Serif["イガイガ栗"] = "栗だわ！\nイガイガで触れないわね…。";
         serifManager.Serif["刺さった板"] = "この板なにかしら？";
         serifManager.Serif["板抜き失敗"] = "うーん…。\n抜けないわね。";
-        serifManager.Serif["抜けた板"] = "板が抜けたわ。\r何かに使えそうね。";
+        serifManager.Serif["抜けた板"] = "板が抜けたわ。\n何かに使えそうね。";
         serifManager.Serif["イガ無し栗"] = "イガイガが取れたわ！\nおいしそう！";
 
     }

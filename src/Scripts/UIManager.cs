@@ -703,6 +703,7 @@ public class UIManager : Singleton<UIManager> {
 		WWW www = new WWW (getMessageUrl, form);
 
 		yield return www;
+		if (!string.IsNullOrEmpty(www.error)) { Debug.Log(www.error); yield break; }
 
 		string format = "https://twitter.com/intent/tweet?&text={0}";
 		string url = string.Format(format, WWW.EscapeURL(www.text));
@@ -775,7 +776,7 @@ public class UIManager : Singleton<UIManager> {
 		while(aTime < sec)
 		{
 			aTime += Time.deltaTime / 2f;
-			sprite.color = new Color (sprite.color.r , sprite.color.g , sprite.color.b,sec - aTime);
+			sprite.color = new Color (sprite.color.r , sprite.color.g , sprite.color.b,1 - aTime / sec);
 
 			yield return 0;
 		}
@@ -804,7 +805,7 @@ public class UIManager : Singleton<UIManager> {
 		while(aTime < sec)
 		{
 			aTime += Time.deltaTime / 2f;
-			sprite.color = new Color (sprite.color.r , sprite.color.g , sprite.color.b,sec - aTime);
+			sprite.color = new Color (sprite.color.r , sprite.color.g , sprite.color.b,1 - aTime / sec);
 
 			yield return 0;
 		}
@@ -821,7 +822,7 @@ public class UIManager : Singleton<UIManager> {
 		while(aTime < sec)
 		{
 			aTime += Time.deltaTime / 2f;
-			alphaNumber = sec - aTime + (TargetAlpha / 255);
+			alphaNumber = (StartAlpha + (TargetAlpha - StartAlpha) * aTime / sec) / 255;
 			sprite.color = new Color (sprite.color.r , sprite.color.g , sprite.color.b,alphaNumber);
 
 			yield return 0;
@@ -836,7 +837,7 @@ public class UIManager : Singleton<UIManager> {
 	{
 		float aTime = 0f;
 		float ConvertStartAlphaToTime	 = (StartAlpha) / 255;
-		float ConvertTargetAlphaToTime	 = (1 - TargetAlpha / 345) * sec;
+		float ConvertTargetAlphaToTime	 = (1 - TargetAlpha / 255) * sec;
 
 		while(aTime + ConvertTargetAlphaToTime < sec)
 		{

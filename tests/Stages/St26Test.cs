@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 public class St26Test
@@ -18,5 +19,18 @@ public class St26Test
 		Game.Wait(3f);
 		Play.Taps("WordsClose", "Gimmic_UpStamp", "ZoomCarrot", "ItemCarrot");
 		Play.AssertCleared(26);
+	}
+
+	[Fact]
+	public void AShakeStartedDuringAnotherLeavesTheCameraWhereItWas()
+	{
+		Play.Start("st26");
+		var camera = Camera.main.transform;
+		var at = camera.localPosition;
+		Singleton<PlayerAction>.Instance.SmallShakeEffect();
+		Game.Wait(0.1f);
+		Singleton<PlayerAction>.Instance.SmallShakeEffect();
+		Game.Wait(0.5f);
+		Assert.Equal(at, camera.localPosition);
 	}
 }

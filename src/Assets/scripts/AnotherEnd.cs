@@ -106,7 +106,7 @@ public class AnotherEnd : MonoBehaviour
 		float aTime = 0f;
 		while (aTime < sec) {
 			aTime += Time.deltaTime / 2f;
-			sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, sec - aTime);
+			sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, 1f - aTime / sec);
 			yield return 0;
 		}
 		if (cb != null) {
@@ -136,7 +136,7 @@ public class AnotherEnd : MonoBehaviour
 		float aTime = 0f;
 		while (aTime < sec) {
 			aTime += Time.deltaTime / 2f;
-			sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, sec - aTime);
+			sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, 1f - aTime / sec);
 			yield return 0;
 		}
 		if (cb != null) {

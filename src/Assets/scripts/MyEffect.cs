@@ -190,7 +190,7 @@ public static class MyEffect
 		float aTime = 0f;
 		while (aTime < sec) {
 			aTime += Time.deltaTime / 2f;
-			sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, sec - aTime);
+			sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, 1f - aTime / sec);
 			yield return 0;
 		}
 		if (cb != null) {
@@ -220,7 +220,7 @@ public static class MyEffect
 		float aTime = 0f;
 		while (aTime < sec) {
 			aTime += Time.deltaTime / 2f;
-			sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, sec - aTime);
+			sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, 1f - aTime / sec);
 			yield return 0;
 		}
 		if (cb != null) {
@@ -236,7 +236,7 @@ public static class MyEffect
 		float alphaNumber = 0f;
 		while (aTime < sec) {
 			aTime += Time.deltaTime / 2f;
-			alphaNumber = sec - aTime + TargetAlpha / 255f;
+			alphaNumber = (StartAlpha + (TargetAlpha - StartAlpha) * aTime / sec) / 255f;
 			sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, alphaNumber);
 			yield return 0;
 		}
@@ -251,7 +251,7 @@ public static class MyEffect
 	{
 		float aTime = 0f;
 		float ConvertStartAlphaToTime = StartAlpha / 255f;
-		float ConvertTargetAlphaToTime = (1f - TargetAlpha / 345f) * sec;
+		float ConvertTargetAlphaToTime = (1f - TargetAlpha / 255f) * sec;
 		while (aTime + ConvertTargetAlphaToTime < sec) {
 			aTime += Time.deltaTime / 2f;
 			sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, (aTime + ConvertStartAlphaToTime) / sec);

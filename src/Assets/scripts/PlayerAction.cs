@@ -6,6 +6,8 @@ public class PlayerAction : Singleton<PlayerAction>
     private GameManager gameManager;//ゲームマネージャー参照用(ステージ外はなし)
     private BtnManager btnManager;//ボタンマネージャー参照用(ステージ外はなし)
     private UIManager uiManager;//UIマネージャー参照用
+    private Vector3 shakeBasePosition;//揺らす前のカメラの位置
+    private int shakeCount;//揺らしている数
 
     // Use this for initialization
     void Start()
@@ -71,14 +73,20 @@ public class PlayerAction : Singleton<PlayerAction>
     private IEnumerator SmallShake()
     {
         Transform cameraTransform = Camera.main.transform;
-        Vector3 basePosition = cameraTransform.localPosition;
+        if (shakeCount++ == 0)
+        {
+            shakeBasePosition = cameraTransform.localPosition;
+        }
         float time = 0f;
         while (time < 0.3f)
         {
             time += Time.deltaTime;
-            cameraTransform.localPosition = basePosition + new Vector3(Random.Range(-4f, 4f), Random.Range(-4f, 4f), 0f);
+            cameraTransform.localPosition = shakeBasePosition + new Vector3(Random.Range(-4f, 4f), Random.Range(-4f, 4f), 0f);
             yield return null;
         }
-        cameraTransform.localPosition = basePosition;
+        if (--shakeCount == 0)
+        {
+            cameraTransform.localPosition = shakeBasePosition;
+        }
     }
 }

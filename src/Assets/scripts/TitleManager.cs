@@ -63,7 +63,7 @@ public class TitleManager : MonoBehaviour
 			".png"
 			});
 			if (File.Exists(text)) {
-				return;
+				continue;
 			}
 			Debug.Log("FilePath ======= " + text);
 			byte[] bytes = this.textures[i].EncodeToPNG();

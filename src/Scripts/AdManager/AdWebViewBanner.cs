@@ -45,6 +45,7 @@ public class AdWebViewBanner : MonoBehaviour
 					AdWebViewBannerBase = GameObject.Find(TargetBannerBaseName);
 				}else{
 					Debug.Log("AdWebViewBanner"+TargetBannerBaseName + " == NotFound");
+					return;
 				}
 								
 				

@@ -136,7 +136,7 @@ public class AdWebViewMenu : MonoBehaviour
 							if(webViewObjectMenu != null && PlayerPrefs.GetString("AnswerView") != "OK" && PlayerPrefs.GetString("AnswerReview") == "ReviewOK")
 							{
 								    //オブジェクトを削除して
-									Destroy(webViewObjectMenu);
+									Destroy(webViewObjectMenu.gameObject);
 									//再度取得 
 									StartCoroutine("HintView",stageNumber);
 							}

@@ -174,7 +174,7 @@ public class Stage27 : GameManager
 
     IEnumerator RearUpAnime()
     {
-        if (!isSetPowder) yield break;
+        if (!isSetPowder || !isSetWater) yield break;
 
         isRearUp = true;
         btnManager.EnableDefence();
