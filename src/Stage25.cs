@@ -86,7 +86,7 @@ public class Stage25 : GameManager {
 			
 			serifManager.SetCharacter ("momo",1);
 			
-			ic = true;
+			canSerif = true;
 			ConverSation = null;
 		}
 		startSerifCount++;
@@ -133,7 +133,7 @@ public class Stage25 : GameManager {
 
 	void DisableBgCharacter(){
 
-		if (!ic) {
+		if (!canSerif) {
 			return;
 		}
 

@@ -32,7 +32,7 @@ public class GameManager : MonoBehaviour
 
     
     protected bool startSerifFlag;          //一回セリフが言われたかどうか
-    protected bool ic; //セリフをだしてもいいかどうか
+    protected bool canSerif; //セリフをだしてもいいかどうか
     protected int startSerifCount;          //音声を流す用の添字
     [SerializeField]
     protected int[] tapTenkeyCount;         //どのテンキーがいくつかを保持する
@@ -41,7 +41,7 @@ public class GameManager : MonoBehaviour
     protected bool isTenkeyMatch;           //テンキー合ってるかどうか
     [SerializeField]
     private int enableSetCount;              //入力したかどうか、テンキー運びカウント
-    protected int ie;						// 入力したかどうか、テンキー運びカウント
+    protected int inputCount;						// 入力したかどうか、テンキー運びカウント
 
 
     [SerializeField]
@@ -353,13 +353,13 @@ public class GameManager : MonoBehaviour
 
     protected virtual void JudgeEnableInput()
     {
-        if (ie == enableSetCount)
+        if (inputCount == enableSetCount)
         {
             uiManager.EnableInput();
         }
         else
         {
-            ie += 1;
+            inputCount += 1;
         }
     }
     IEnumerator ShakeLeave(Transform _hit)
