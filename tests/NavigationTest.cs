@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 3: taps reach the managers through PlayerAction, and BtnManager moves between rooms and views.
+// Taps reach the managers through PlayerAction, and BtnManager moves between rooms and views.
 public class NavigationTest
 {
 	static BtnManager Start()

@@ -1,4 +1,4 @@
-// The jobs inside every stage (issue 11), played in stage 1, and the big banner of the joint panel (issue 4).
+// The UI inside every stage, played in stage 1, and the big banner of the joint panel.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
