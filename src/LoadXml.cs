@@ -108,8 +108,7 @@ public class LoadXml : MonoBehaviour
 		this.nodeListtext = this.doc.SelectNodes("settings/jointwaittime");
 		if (this.nodeListtext.Count > 0 && double.TryParse(this.nodeListtext[0].InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out this.jointwaittime))
 		{
-			float value = (float)this.jointwaittime;
-			PlayerPrefs.SetFloat("jointwaittime", value);
+			PlayerPrefs.SetFloat("jointwaittime", (float)this.jointwaittime);
 		}
 		this.nodeListtext = this.doc.SelectNodes("settings/lineurl");
 		if (this.nodeListtext.Count > 0)

@@ -454,8 +454,7 @@ public class UIManager : Singleton<UIManager> {
 	}//END_ TERMINAL_SYSTEM()
 
 	public void SetLocationName(){
-		int stateNumber = btnManager.stateNo;
-		locationName.SetSprite("UI_location_bg" + stateNumber);
+		locationName.SetSprite("UI_location_bg" + btnManager.stateNo);
 	}//END VOID_SET_LOCATION_NAME()
 	//------------------------------------+/
 	// アスク：はい、いいえの処理			 |/

@@ -29,14 +29,12 @@ public class Stage10 : GameManager {
     RaycastHit hitInfo;
 
     if (Physics.Raycast(ray, out hitInfo, Mathf.Infinity)) {
-      Transform hit = hitInfo.transform;
-      ObjectNamePerInstruct(hit);
+      ObjectNamePerInstruct(hitInfo.transform);
     }
   }
 
   void ObjectNamePerInstruct(Transform _hit) {
-    string name = _hit.name;
-    if (name == "KinfeGrind" && itemManager.UseItemCheck("st10_knif_1", false)) {
+    if (_hit.name == "KinfeGrind" && itemManager.UseItemCheck("st10_knif_1", false)) {
       GetSwipeInformation();
     }
   }

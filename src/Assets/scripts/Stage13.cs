@@ -238,16 +238,14 @@ public class Stage13 : GameManager
 		
 				RaycastHit touchHit;
 				if (Physics.Raycast (touchPoint, out touchHit, float.PositiveInfinity)) {
-						Transform _hit = touchHit.transform;
-						ObjectNamePerInstruct (_hit);
+						ObjectNamePerInstruct (touchHit.transform);
 				}
 		}
 
 		//オブジェクト名別の処理
 		private void ObjectNamePerInstruct (Transform _hit)
 		{
-				string _hitName = _hit.name;
-				if (_hitName == "Sand") {
+				if (_hit.name == "Sand") {
 						GetSwipeInformation ();	
 				}
 		}

@@ -29,8 +29,7 @@ public class TitleManager : MonoBehaviour
 	{
 		base.StartCoroutine(this.boot());
 		if (!PlayerPrefs.HasKey("myHash")) {
-			int value = UnityEngine.Random.Range(111111111, 999999999);
-			PlayerPrefs.SetInt("myHash", value);
+			PlayerPrefs.SetInt("myHash", UnityEngine.Random.Range(111111111, 999999999));
 		}
 		if (!PlayerPrefs.HasKey("MyScore")) {
 			PlayerPrefs.SetInt("MyScore", 0);

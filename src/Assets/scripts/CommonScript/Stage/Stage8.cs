@@ -129,8 +129,7 @@ public class Stage8 : GameManager {
 		}
 	}
 	protected override void AnswerCheckForTenkey(){
-		var _input = uiManager.playerInput.value;
-		if(_input == answer){
+		if(uiManager.playerInput.value == answer){
 			WordMatch();
 		}else{
 			StartCoroutine(base.UnMatcTenkey());
