@@ -70,7 +70,7 @@ public class GameManager : MonoBehaviour
         sceneName = MyAction.GetSceneName();
         try
         {
-            nowStage = int.Parse(sceneName.Substring(2).ToString());
+            nowStage = int.Parse(sceneName.Substring(2));
         }
         catch
         {
