@@ -14,12 +14,12 @@ public class ItemManager : Singleton<ItemManager>
 		this.btnManager = Singleton<BtnManager>.Instance;
 		this.flagManager = Singleton<FlagManager>.Instance;
 		this.serifManager = Singleton<SerifManager>.Instance;
-		this.SpriteName = new string[3];
-		this.UseItemObj = new GameObject[3];
-		this.UseItemSprite = new tk2dSprite[3];
-		this.UseItemBoxSprite = new tk2dSprite[3];
-		this.ItemPush = new bool[3];
-		this.ItemUpPush = new bool[3];
+		this.SpriteName = new string[this.ItemMax];
+		this.UseItemObj = new GameObject[this.ItemMax];
+		this.UseItemSprite = new tk2dSprite[this.ItemMax];
+		this.UseItemBoxSprite = new tk2dSprite[this.ItemMax];
+		this.ItemPush = new bool[this.ItemMax];
+		this.ItemUpPush = new bool[this.ItemMax];
 		for (int i = 0; i < this.UseItemObj.Length; i++)
 		{
 			this.UseItemObj[i] = GameObject.Find("UseItem" + (i + 1));
