@@ -33,18 +33,18 @@ public class ItemManager : Singleton<ItemManager>
 	
 	public void BtnClose2Push(string _itemUpName)
 	{
-		int num = 0;
+		int slotIndex = 0;
 		for (int i = 0; i < this.SpriteName.Length; i++)
 		{
 			if (this.SpriteName[i] == _itemUpName)
 			{
-				num = i;
+				slotIndex = i;
 				break;
 			}
 		}
-		this.UseItemBoxSprite[num].SetSprite("item_box_off");
-		this.ItemPush[num] = false;
-		this.ItemUpPush[num] = false;
+		this.UseItemBoxSprite[slotIndex].SetSprite("item_box_off");
+		this.ItemPush[slotIndex] = false;
+		this.ItemUpPush[slotIndex] = false;
 	}
 	
 	public void UseItem(int _no)
@@ -241,7 +241,7 @@ public class ItemManager : Singleton<ItemManager>
 	
 	public void UseItemViewDisable(string UseItemName)
 	{
-		bool flag = false;
+		bool foundEmpty = false;
 		for (int i = 0; i < this.UseItemSprite.Length; i++)
 		{
 			if (UseItemName == this.SpriteName[i])
@@ -253,9 +253,9 @@ public class ItemManager : Singleton<ItemManager>
 				this.ItemPush[i] = false;
 				this.ItemUpPush[i] = false;
 			}
-			if (!this.UseItemSprite[i].renderer.enabled && !flag)
+			if (!this.UseItemSprite[i].renderer.enabled && !foundEmpty)
 			{
-				flag = true;
+				foundEmpty = true;
 				this.ItemEmpty = i;
 			}
 		}
@@ -263,15 +263,15 @@ public class ItemManager : Singleton<ItemManager>
 	
 	public bool isMaxItemStrage()
 	{
-		int num = 0;
+		int itemCount = 0;
 		for (int i = 0; i < this.SpriteName.Length; i++)
 		{
 			if (this.SpriteName[i] != string.Empty)
 			{
-				num++;
+				itemCount++;
 			}
 		}
-		if (num == this.SpriteName.Length)
+		if (itemCount == this.SpriteName.Length)
 		{
 			return true;
 		}
@@ -299,24 +299,24 @@ public class ItemManager : Singleton<ItemManager>
 			this.UseItemSprite[this.ItemEmpty].renderer.enabled = true;
 			this.UseItemSprite[this.ItemEmpty].scale = Vector3.one;
 			Vector3 size = this.UseItemSprite[this.ItemEmpty].GetUntrimmedBounds().size;
-			float num = Math.Max(size.x, size.y);
-			float num2 = 86f / num;
-			this.UseItemSprite[this.ItemEmpty].scale = new Vector3(num2, num2, 1f);
+			float longSide = Math.Max(size.x, size.y);
+			float scale = 86f / longSide;
+			this.UseItemSprite[this.ItemEmpty].scale = new Vector3(scale, scale, 1f);
 			this.UseItemBoxSprite[this.ItemEmpty].SetSprite("item_box_off");
 		}
 		else if (this.ItemEmpty < this.UseItemSprite.Length)
 		{
-			bool flag = true;
+			bool noEmptySlot = true;
 			for (int i = 0; i < this.SpriteName.Length; i++)
 			{
 				if (this.SpriteName[i] == string.Empty)
 				{
 					this.ItemEmpty = i;
-					flag = false;
+					noEmptySlot = false;
 					break;
 				}
 			}
-			if (flag)
+			if (noEmptySlot)
 			{
 				return;
 			}
@@ -326,9 +326,9 @@ public class ItemManager : Singleton<ItemManager>
 			this.UseItemSprite[this.ItemEmpty].renderer.enabled = true;
 			this.UseItemSprite[this.ItemEmpty].scale = Vector3.one;
 			Vector3 size2 = this.UseItemSprite[this.ItemEmpty].GetUntrimmedBounds().size;
-			float num3 = Math.Max(size2.x, size2.y);
-			float num4 = 80f / num3;
-			this.UseItemSprite[this.ItemEmpty].scale = new Vector3(num4, num4, 1f);
+			float longSide = Math.Max(size2.x, size2.y);
+			float scale = 80f / longSide;
+			this.UseItemSprite[this.ItemEmpty].scale = new Vector3(scale, scale, 1f);
 			this.UseItemBoxSprite[this.ItemEmpty].SetSprite("item_box_off");
 		}
 		this.ItemEmpty = 0;
@@ -358,24 +358,24 @@ public class ItemManager : Singleton<ItemManager>
 			this.UseItemSprite[this.ItemEmpty].renderer.enabled = true;
 			this.UseItemSprite[this.ItemEmpty].scale = Vector3.one;
 			Vector3 size = this.UseItemSprite[this.ItemEmpty].GetUntrimmedBounds().size;
-			float num = Math.Max(size.x, size.y);
-			float num2 = 86f / num;
-			this.UseItemSprite[this.ItemEmpty].scale = new Vector3(num2, num2, 1f);
+			float longSide = Math.Max(size.x, size.y);
+			float scale = 86f / longSide;
+			this.UseItemSprite[this.ItemEmpty].scale = new Vector3(scale, scale, 1f);
 			this.UseItemBoxSprite[this.ItemEmpty].SetSprite("item_box_off");
 		}
 		else if (this.ItemEmpty < this.UseItemSprite.Length)
 		{
-			bool flag = true;
+			bool noEmptySlot = true;
 			for (int i = 0; i < this.SpriteName.Length; i++)
 			{
 				if (this.SpriteName[i] == string.Empty)
 				{
 					this.ItemEmpty = i;
-					flag = false;
+					noEmptySlot = false;
 					break;
 				}
 			}
-			if (flag)
+			if (noEmptySlot)
 			{
 				return;
 			}
@@ -385,9 +385,9 @@ public class ItemManager : Singleton<ItemManager>
 			this.UseItemSprite[this.ItemEmpty].renderer.enabled = true;
 			this.UseItemSprite[this.ItemEmpty].scale = Vector3.one;
 			Vector3 size2 = this.UseItemSprite[this.ItemEmpty].GetUntrimmedBounds().size;
-			float num3 = Math.Max(size2.x, size2.y);
-			float num4 = 80f / num3;
-			this.UseItemSprite[this.ItemEmpty].scale = new Vector3(num4, num4, 1f);
+			float longSide = Math.Max(size2.x, size2.y);
+			float scale = 80f / longSide;
+			this.UseItemSprite[this.ItemEmpty].scale = new Vector3(scale, scale, 1f);
 			this.UseItemBoxSprite[this.ItemEmpty].SetSprite("item_box_off");
 		}
 		this.ItemEmpty = 0;

@@ -55,25 +55,25 @@ public class TitleManager : MonoBehaviour
 	private void TextureSave()
 	{
 		for (int i = 0; i < this.textures.Length; i++) {
-			string text = MyStringBuild.StringBuild(new object[] {
+			string filePath = MyStringBuild.StringBuild(new object[] {
 			Application.persistentDataPath,
 			"/SSName",
 			i,
 			".png"
 			});
-			if (File.Exists(text)) {
+			if (File.Exists(filePath)) {
 				continue;
 			}
-			Debug.Log("FilePath ======= " + text);
+			Debug.Log("FilePath ======= " + filePath);
 			byte[] bytes = this.textures[i].EncodeToPNG();
-			using (FileStream fileStream = new FileStream(text, FileMode.Create)) {
+			using (FileStream fileStream = new FileStream(filePath, FileMode.Create)) {
 				try {
 					BinaryWriter binaryWriter = new BinaryWriter(fileStream);
 					binaryWriter.Write(bytes);
-					Debug.Log("ScreenshotPath---->" + text);
+					Debug.Log("ScreenshotPath---->" + filePath);
 					binaryWriter.Close();
 				} catch (Exception ex) {
-					Debug.LogWarning("ScreenshotPath---->" + text);
+					Debug.LogWarning("ScreenshotPath---->" + filePath);
 					Debug.LogWarning(ex.Message);
 				}
 			}

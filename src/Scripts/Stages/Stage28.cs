@@ -222,16 +222,16 @@ public class Stage28 : GameManager
     {
         AudioController.Play("テンキーの音");
 
-        int num = int.Parse((_hit.name.Substring(8)));
+        int needleNo = int.Parse((_hit.name.Substring(8)));
 
-        tapCount[num]++;
+        tapCount[needleNo]++;
 
-        if (tapCount[num] == 12)
+        if (tapCount[needleNo] == 12)
         {
-            tapCount[num] = 0;
+            tapCount[needleNo] = 0;
         }
 
-        clockNeedle[num].transform.localRotation = Quaternion.Euler(0, 0, (-30 * tapCount[num]));
+        clockNeedle[needleNo].transform.localRotation = Quaternion.Euler(0, 0, (-30 * tapCount[needleNo]));
     }
 
     protected override void AnswerCheckForTenkey()
